@@ -172,8 +172,68 @@ internal unsafe partial class Module
     [DllImport("Gdi32.dll", CallingConvention = CallingConvention.StdCall)]
     public static extern HDC__* CreateDCA(sbyte* p0, sbyte* p1, sbyte* p2, _devicemodeA* p3);
     
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public static extern uint _WinMainCRTStartup();
+    /// <summary>
+    /// The program's start: opens the window and moves the balls at 60 frames a second, copying
+    /// each frame to the window, until the window is closed.
+    /// </summary>
+    public static uint _WinMainCRTStartup()
+    {
+        fixed (byte* name = "DWinProc"u8, title = "Pinballs"u8)
+        {
+            sbyte* className = (sbyte*)name;
+            HINSTANCE__* instance = Module.GetModuleHandleA(null);
+            tagWNDCLASSEXA wc = default(tagWNDCLASSEXA);
+            wc.cbSize = (uint)sizeof(tagWNDCLASSEXA);
+            wc.lpfnWndProc = (void*)Marshal.GetFunctionPointerForDelegate(Module.wndProc);
+            wc.hInstance = instance;
+            wc.hIcon = Module.LoadIconA(null, (sbyte*)32512);
+            wc.hCursor = Module.LoadCursorA(null, (sbyte*)32512);
+            wc.hbrBackground = (HBRUSH__*)Module.GetStockObject(4);
+            wc.lpszClassName = className;
+            Module.RegisterClassExA(&wc);
+
+            // WS_OVERLAPPEDWINDOW | WS_VISIBLE, where Windows places it (CW_USEDEFAULT).
+            HWND__* window = Module.CreateWindowExA(0, className, (sbyte*)title, 0x10CF0000, int.MinValue, int.MinValue, 640, 480, null, null, instance, null);
+
+            Module.rendering = (Rendering*)@new((uint)sizeof(Rendering));
+            Module.RenderingInit(Module.rendering, 640, 480, Module.GetDC(window));
+            ty(Module.rendering);
+
+            Module.UseRedColor();
+            std.n balls;
+            pinball ball;
+            Module.ContainerInit(&balls);
+            Module.PinballInit(&ball, 320.0f, 240.0f, 323.0f, 244.0f, Module.color, 2.0f, 10.0f);
+            Module.ContainerBuy(&balls, 8);
+            balls.last = Module.ContainerUfill(&balls, balls.first, 8, &ball);
+
+            tagMSG msg = default(tagMSG);
+            while (msg.message != 0x12) // WM_QUIT
+            {
+                if (Module.PeekMessageA(&msg, null, 0, 0, 1) != 0) // PM_REMOVE
+                {
+                    Module.TranslateMessage(&msg);
+                    Module.DispatchMessageA(&msg);
+                }
+                else if (Module.LFR(60))
+                {
+                    for (pinball* p = balls.first; p != balls.last; p++)
+                        Module.PinballMove(p);
+                    // SRCCOPY
+                    Module.BitBlt(Module.rendering->hdc, 0, 0, Module.rendering->width, Module.rendering->height, Module.rendering->memDC, 0, 0, 0x00CC0020);
+                }
+                else
+                {
+                    Module.Sleep(1);
+                }
+            }
+
+            Module.RenderingRelease(Module.rendering);
+            Module.ContainerDestroy(&balls);
+            Module.UnregisterClassA(className, instance);
+            return msg.wParam;
+        }
+    }
 
     public static VECTOR* VectorInit(VECTOR* x)
     {
@@ -578,7 +638,17 @@ internal unsafe partial class Module
 
     public static int DWinProc(HWND__* wind, uint msg, uint wp, int lp)
     {
-        return 0;
+        switch (msg)
+        {
+            case 2: // WM_DESTROY
+                Module.PostQuitMessage(0);
+                return 0;
+            case 5: // WM_SIZE: the new client width and height are lp's low and high words.
+                if (Module.rendering != null)
+                    Module.RenderingResize(Module.rendering, lp & 0xFFFF, (lp >> 16) & 0xFFFF);
+                return 0;
+        }
+        return Module.DefWindowProcA(wind, msg, wp, lp);
     }
     
     /// <summary>
@@ -588,15 +658,14 @@ internal unsafe partial class Module
     /// </summary>
     public static bool LFR(int frame_rate)
     {
-        // GetTickCount counts milliseconds, so * 0.001 gives seconds. A float holds about 7
-        // digits, so after long uptime the seconds step gets coarse: near 100000 s one step is
-        // about 0.008 s. The tick count also wraps after about 49.7 days, which makes seconds drop
-        // below Module.ba.
-        float seconds = Module.GetTickCount() * 0.001f;
+        // GetTickCount counts milliseconds and wraps after about 49.7 days. The unsigned
+        // difference stays right across the wrap, and whole milliseconds keep their precision
+        // however long the machine has run.
+        uint now = Module.GetTickCount();
         bool result = false;
-        if (seconds - Module.ba > 1.0f / frame_rate)
+        if (now - Module.ba > 1000.0f / frame_rate)
         {
-            Module.ba = seconds;
+            Module.ba = now;
             result = true;
         }
         return result;
@@ -2713,28 +2782,28 @@ internal unsafe partial class Module
     /// </summary>
     public static void TriangleCalcBounds(triangle* x)
     {
-        if (x->a.x < x->b.x && x->a.x < x->c.x)
+        if (x->a.x <= x->b.x && x->a.x < x->c.x)
             x->vminx = x->a.x;
         else if (x->b.x < x->c.x && x->b.x < x->a.x)
             x->vminx = x->b.x;
         else
             x->vminx = x->c.x;
 
-        if (x->a.x > x->b.x && x->a.x > x->c.x)
+        if (x->a.x >= x->b.x && x->a.x > x->c.x)
             x->vmaxx = x->a.x;
         else if (x->b.x > x->c.x && x->b.x > x->a.x)
             x->vmaxx = x->b.x;
         else
             x->vmaxx = x->c.x;
 
-        if (x->a.y < x->b.y && x->a.y < x->c.y)
+        if (x->a.y <= x->b.y && x->a.y < x->c.y)
             x->vminy = x->a.y;
         else if (x->b.y < x->c.y && x->b.y < x->a.y)
             x->vminy = x->b.y;
         else
             x->vminy = x->c.y;
 
-        if (x->a.y > x->b.y && x->a.y > x->c.y)
+        if (x->a.y >= x->b.y && x->a.y > x->c.y)
             x->vmaxy = x->a.y;
         else if (x->b.y > x->c.y && x->b.y > x->a.y)
             x->vmaxy = x->b.y;
@@ -2792,12 +2861,12 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// The value is truncated toward zero after adding 0.5, so this rounds half up only for values
-    /// above -0.5. For example, 2.5 gives 3, but -1.7 gives (int)(-1.2) = -1.
+    /// Rounds half up, for negative values too. For example, 2.5 gives 3, -2.5 gives -2 and -1.7
+    /// gives -2.
     /// </summary>
     public static int Round(float x)
     {
-        return (int)(x + 0.5);
+        return (int)Math.Floor(x + 0.5);
     }
     /// <summary>
     /// The vector runs from the start point to the end point (end minus start).

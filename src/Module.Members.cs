@@ -1,0 +1,314 @@
+using System;
+using System.Runtime.InteropServices;
+
+internal unsafe partial class Module
+{
+    [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+    public delegate int WNDPROC(HWND__* wind, uint msg, uint wp, int lp);
+
+    /// <summary>
+    /// DWinProc as the window class holds it; the field keeps the delegate alive while native code
+    /// can call it.
+    /// </summary>
+    public static WNDPROC wndProc = DWinProc;
+
+    /// <summary>
+    /// The program's frame buffer, which DWinProc resizes with the window.
+    /// </summary>
+    public static Rendering* rendering;
+
+    public static int Main()
+    {
+        return (int)_WinMainCRTStartup();
+    }
+
+    /// <summary>
+    /// Creates the frame buffer: a top-down 32-bit DIB section of width x height, selected into a
+    /// memory DC compatible with hdc. oldBitmap keeps the DC's own bitmap for RenderingResize and
+    /// RenderingRelease to put back.
+    /// </summary>
+    public static void ty(Rendering* x)
+    {
+        x->memDC = CreateCompatibleDC(x->hdc);
+        if (x->bitmapInfo == null)
+            x->bitmapInfo = (tagBITMAPINFO*)@new((uint)sizeof(tagBITMAPINFO));
+        *x->bitmapInfo = default(tagBITMAPINFO);
+        x->bitmapInfo->bmiHeader.biSize = (uint)sizeof(tagBITMAPINFOHEADER);
+        x->bitmapInfo->bmiHeader.biWidth = x->width;
+        // A negative height puts the first row at the top.
+        x->bitmapInfo->bmiHeader.biHeight = -x->height;
+        x->bitmapInfo->bmiHeader.biPlanes = 1;
+        x->bitmapInfo->bmiHeader.biBitCount = 32;
+        x->bitmapInfo->bmiHeader.biCompression = 0; // BI_RGB
+        x->bitmap = CreateDIBSection(x->hdc, x->bitmapInfo, 0, &x->bits, null, 0);
+        x->oldBitmap = SelectObject(x->memDC, x->bitmap);
+    }
+
+    public static Color_RGB color;
+
+    public static Color_RGB red = new Color_RGB { r = 255, g = 0, b = 0 };
+
+    /// <summary>
+    /// GetTickCount's milliseconds at LFR's last frame.
+    /// </summary>
+    public static uint ba;
+
+    /// <summary>
+    /// Circle's constructor: the circle starts at the origin with radius 0.
+    /// </summary>
+    public static Circle* dl(Circle* x)
+    {
+        x->origin.x = 0.0f;
+        x->origin.y = 0.0f;
+        x->p1.x = 0.0f;
+        x->p1.y = 0.0f;
+        x->rad = 0.0f;
+        return x;
+    }
+
+    public static void dd(Circle* x, Color_RGB color)
+    {
+        x->color = color;
+    }
+
+    /// <summary>
+    /// Assigns _Count characters from _Ptr. A source inside x's own text is taken by its position
+    /// instead, and moved within x's storage.
+    /// </summary>
+    public static std.b* hp(std.b* x, sbyte* _Ptr, uint _Count)
+    {
+        if (StringInside(x, _Ptr))
+            return hp(x, x, (uint)(_Ptr - StringPtr(x)), _Count);
+        if (MaxSize(x) < _Count)
+            ul((std._String_base*)x);
+        if (x->res < _Count)
+        {
+            // More than 15 characters, or more than the heap block holds: the text moves to a
+            // new block, one byte longer for the terminating 0.
+            sbyte* ptr = Allocate((std.o*)x, _Count + 1);
+            if (x->res >= 16)
+                Deallocate((std.o*)x, x->bx.ptr, x->res + 1);
+            x->bx.ptr = ptr;
+            x->res = _Count;
+        }
+        CharMove(StringPtr(x), _Ptr, _Count);
+        x->size = _Count;
+        StringPtr(x)[_Count] = 0;
+        return x;
+    }
+
+    /// <summary>
+    /// Assigns at most _Count characters of _Right from position _Off. When _Right is x itself
+    /// the text only moves to the front, so no new block is needed.
+    /// </summary>
+    public static std.b* hp(std.b* x, std.b* _Right, uint _Off, uint _Count)
+    {
+        if (_Right->size < _Off)
+            um((std._String_base*)x);
+        uint num = _Right->size - _Off;
+        if (_Count < num)
+            num = _Count;
+        if (x != _Right)
+            return hp(x, StringPtr(_Right) + _Off, num);
+        CharMove(StringPtr(x), StringPtr(x) + _Off, num);
+        x->size = num;
+        StringPtr(x)[num] = 0;
+        return x;
+    }
+
+    public static void le(std.q* x)
+    {
+        throw new InvalidOperationException("vector<T> too long");
+    }
+
+    public static void lk(std.n* x)
+    {
+        throw new InvalidOperationException("vector<T> too long");
+    }
+
+    public static void lr(std.t* x)
+    {
+        throw new InvalidOperationException("vector<T> too long");
+    }
+
+    public static void lx(std.l* x)
+    {
+        throw new InvalidOperationException("vector<T> too long");
+    }
+
+    public static void md(std.h* x)
+    {
+        throw new InvalidOperationException("vector<T> too long");
+    }
+
+    public static void mj(std.g* x)
+    {
+        throw new InvalidOperationException("vector<T> too long");
+    }
+
+    public static void mp(std.m* x)
+    {
+        throw new InvalidOperationException("vector<T> too long");
+    }
+
+    public static void qu(Point* _First, uint _Count, Point* _Val, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _Count > 0; _Count--, _First++)
+            *_First = *_Val;
+    }
+
+    public static void qw(pinball* _First, uint _Count, pinball* _Val, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _Count > 0; _Count--, _First++)
+            *_First = *_Val;
+    }
+
+    public static void qy(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _Count > 0; _Count--, _First++)
+            *_First = *_Val;
+    }
+
+    public static void ra(Lines* _First, uint _Count, Lines* _Val, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _Count > 0; _Count--, _First++)
+            *_First = *_Val;
+    }
+
+    public static void rd(Circle* _First, uint _Count, Circle* _Val, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _Count > 0; _Count--, _First++)
+            *_First = *_Val;
+    }
+
+    public static void rf(Box* _First, uint _Count, Box* _Val, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _Count > 0; _Count--, _First++)
+            *_First = *_Val;
+    }
+
+    public static void rh(triangle* _First, uint _Count, triangle* _Val, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _Count > 0; _Count--, _First++)
+            *_First = *_Val;
+    }
+
+    public static Point* rj(Point* _First, Point* _Last, Point* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static pinball* rl(pinball* _First, pinball* _Last, pinball* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static PolygonVertex* rn(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Lines* rp(Lines* _First, Lines* _Last, Lines* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Circle* rr(Circle* _First, Circle* _Last, Circle* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Box* rt(Box* _First, Box* _Last, Box* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static triangle* rv(triangle* _First, triangle* _Last, triangle* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Point* sq(Point* _First, Point* _Last, Point* _Dest, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static pinball* sr(pinball* _First, pinball* _Last, pinball* _Dest, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static PolygonVertex* ss(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Lines* st(Lines* _First, Lines* _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Circle* su(Circle* _First, Circle* _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Box* sv(Box* _First, Box* _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static triangle* sw(triangle* _First, triangle* _Last, triangle* _Dest, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; _First != _Last; _First++, _Dest++)
+            *_Dest = *_First;
+        return _Dest;
+    }
+
+    public static Lines* sl(std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
+            *_Dest = *Deref(&_First);
+        return _Dest;
+    }
+
+    public static Circle* sn(std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
+            *_Dest = *Deref(&_First);
+        return _Dest;
+    }
+
+    public static Box* sp(std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    {
+        for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
+            *_Dest = *Deref(&_First);
+        return _Dest;
+    }
+}
