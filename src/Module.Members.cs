@@ -242,53 +242,40 @@ internal unsafe partial class Module
         return _Dest;
     }
 
+    // Plain structs need no constructing, so moving into uninitialized storage is MoveRange.
     public static Point* sq(Point* _First, Point* _Last, Point* _Dest, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
-        for (; _First != _Last; _First++, _Dest++)
-            *_Dest = *_First;
-        return _Dest;
+        return MoveRange(_First, _Last, _Dest);
     }
 
     public static pinball* sr(pinball* _First, pinball* _Last, pinball* _Dest, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
-        for (; _First != _Last; _First++, _Dest++)
-            *_Dest = *_First;
-        return _Dest;
+        return MoveRange(_First, _Last, _Dest);
     }
 
     public static PolygonVertex* ss(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
-        for (; _First != _Last; _First++, _Dest++)
-            *_Dest = *_First;
-        return _Dest;
+        return MoveRange(_First, _Last, _Dest);
     }
 
     public static Lines* st(Lines* _First, Lines* _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
-        for (; _First != _Last; _First++, _Dest++)
-            *_Dest = *_First;
-        return _Dest;
+        return MoveRange(_First, _Last, _Dest);
     }
 
     public static Circle* su(Circle* _First, Circle* _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
-        for (; _First != _Last; _First++, _Dest++)
-            *_Dest = *_First;
-        return _Dest;
+        return MoveRange(_First, _Last, _Dest);
     }
 
     public static Box* sv(Box* _First, Box* _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
-        for (; _First != _Last; _First++, _Dest++)
-            *_Dest = *_First;
-        return _Dest;
+        return MoveRange(_First, _Last, _Dest);
     }
 
     public static triangle* sw(triangle* _First, triangle* _Last, triangle* _Dest, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
-        for (; _First != _Last; _First++, _Dest++)
-            *_Dest = *_First;
-        return _Dest;
+        return MoveRange(_First, _Last, _Dest);
     }
 
     public static Lines* sl(std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
