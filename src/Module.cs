@@ -357,8 +357,8 @@ internal unsafe partial class Module
         float newpocayey = x->velocity.j * x->spd;
         x->origin.y = x->origin.y + newpocayey;
 
-        x->p1.x = x->rad + newpocayex;
-        x->p1.y = x->rad + newpocayey;
+        x->p1.x = x->rad + x->origin.x;
+        x->p1.y = x->rad + x->origin.y;
     }
 
     public static float sqrtf(float _X)

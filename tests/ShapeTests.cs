@@ -38,6 +38,8 @@ public unsafe class ShapeTests
         Module.PinballMove(&ball);
         Assert.Equal(11.2f, ball.origin.x, 5);
         Assert.Equal(21.6f, ball.origin.y, 5);
+        Assert.Equal(16.2f, ball.p1.x, 5);
+        Assert.Equal(26.6f, ball.p1.y, 5);
 
         // The default ball starts at the origin and moves (5, 5) times its speed 5.
         Module.PinballInit(&ball);
