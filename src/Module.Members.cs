@@ -27,7 +27,7 @@ internal unsafe partial class Module
     /// memory DC compatible with hdc. oldBitmap keeps the DC's own bitmap for RenderingResize and
     /// RenderingRelease to put back.
     /// </summary>
-    public static void ty(Rendering* x)
+    public static void RenderingCreate(Rendering* x)
     {
         x->memDC = CreateCompatibleDC(x->hdc);
         if (x->bitmapInfo == null)
@@ -51,12 +51,12 @@ internal unsafe partial class Module
     /// <summary>
     /// GetTickCount's milliseconds at LFR's last frame.
     /// </summary>
-    public static uint ba;
+    public static uint lastFrameTick;
 
     /// <summary>
     /// Circle's constructor: the circle starts at the origin with radius 0.
     /// </summary>
-    public static Circle* dl(Circle* x)
+    public static Circle* CircleInit(Circle* x)
     {
         x->origin.x = 0.0f;
         x->origin.y = 0.0f;
@@ -66,7 +66,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void dd(Circle* x, Color_RGB color)
+    public static void CircleSetColor(Circle* x, Color_RGB color)
     {
         x->color = color;
     }
@@ -75,10 +75,10 @@ internal unsafe partial class Module
     /// Assigns _Count characters from _Ptr. A source inside x's own text is taken by its position
     /// instead, and moved within x's storage.
     /// </summary>
-    public static std.b* hp(std.b* x, sbyte* _Ptr, uint _Count)
+    public static std.b* StringAssign(std.b* x, sbyte* _Ptr, uint _Count)
     {
         if (StringInside(x, _Ptr))
-            return hp(x, x, (uint)(_Ptr - StringPtr(x)), _Count);
+            return StringAssign(x, x, (uint)(_Ptr - StringPtr(x)), _Count);
         if (MaxSize(x) < _Count)
             ul((std._String_base*)x);
         if (x->res < _Count)
@@ -101,7 +101,7 @@ internal unsafe partial class Module
     /// Assigns at most _Count characters of _Right from position _Off. When _Right is x itself
     /// the text only moves to the front, so no new block is needed.
     /// </summary>
-    public static std.b* hp(std.b* x, std.b* _Right, uint _Off, uint _Count)
+    public static std.b* StringAssign(std.b* x, std.b* _Right, uint _Off, uint _Count)
     {
         if (_Right->size < _Off)
             um((std._String_base*)x);
@@ -109,7 +109,7 @@ internal unsafe partial class Module
         if (_Count < num)
             num = _Count;
         if (x != _Right)
-            return hp(x, StringPtr(_Right) + _Off, num);
+            return StringAssign(x, StringPtr(_Right) + _Off, num);
         CharMove(StringPtr(x), StringPtr(x) + _Off, num);
         x->size = num;
         StringPtr(x)[num] = 0;

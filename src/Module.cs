@@ -197,7 +197,7 @@ internal unsafe partial class Module
 
             Module.rendering = (Rendering*)@new((uint)sizeof(Rendering));
             Module.RenderingInit(Module.rendering, 640, 480, Module.GetDC(window));
-            ty(Module.rendering);
+            RenderingCreate(Module.rendering);
 
             Module.UseRedColor();
             std.n balls;
@@ -314,11 +314,11 @@ internal unsafe partial class Module
     {
         // The Circle part is set up first. The fields below then overwrite its origin, p1 and
         // radius.
-        Module.dl((Circle*)x);
+        Module.CircleInit((Circle*)x);
         x->velocity.i = 0.0f;
         x->velocity.j = 0.0f;
 
-        Module.dd((Circle*)x, color);
+        Module.CircleSetColor((Circle*)x, color);
         x->origin.x = originx;
         x->origin.y = originy;
         x->p1.x = x1;
@@ -337,7 +337,7 @@ internal unsafe partial class Module
     /// </summary>
     public static pinball* PinballInit(pinball* x)
     {
-        Module.dl((Circle*)x);
+        Module.CircleInit((Circle*)x);
         x->velocity.i = 0.0f;
         x->velocity.j = 0.0f;
         x->velocity.i = 5.0f;
@@ -520,24 +520,24 @@ internal unsafe partial class Module
         x->c.y = v3y;
     }
 
-    public static void TriangleSetMinX(triangle* x, float vmx)
+    public static void TriangleSetMinX(triangle* x, float vminx)
     {
-        x->vminx = vmx;
+        x->vminx = vminx;
     }
 
-    public static void TriangleSetMinY(triangle* x, float vmy)
+    public static void TriangleSetMinY(triangle* x, float vminy)
     {
-        x->vminy = vmy;
+        x->vminy = vminy;
     }
 
-    public static void TriangleSetMaxX(triangle* x, float vax)
+    public static void TriangleSetMaxX(triangle* x, float vmaxx)
     {
-        x->vmaxx = vax;
+        x->vmaxx = vmaxx;
     }
 
-    public static void TriangleSetMaxY(triangle* x, float vay)
+    public static void TriangleSetMaxY(triangle* x, float vmaxy)
     {
-        x->vmaxy = vay;
+        x->vmaxy = vmaxy;
     }
 
     public static int BoxGetAX(Box* x)
@@ -653,8 +653,8 @@ internal unsafe partial class Module
     
     /// <summary>
     /// Returns true at most once per 1 / frame_rate seconds and records the time of that tick in
-    /// Module.ba. For example, at 60 the gap must exceed about 0.0167 s. A frame_rate of 0 gives an
-    /// infinite interval, so the method never returns true.
+    /// Module.lastFrameTick. For example, at 60 the gap must exceed about 0.0167 s. A frame_rate of
+    /// 0 gives an infinite interval, so the method never returns true.
     /// </summary>
     public static bool LFR(int frame_rate)
     {
@@ -663,24 +663,24 @@ internal unsafe partial class Module
         // however long the machine has run.
         uint now = Module.GetTickCount();
         bool result = false;
-        if (now - Module.ba > 1000.0f / frame_rate)
+        if (now - Module.lastFrameTick > 1000.0f / frame_rate)
         {
-            Module.ba = now;
+            Module.lastFrameTick = now;
             result = true;
         }
         return result;
     }
 
     /// <summary>
-    /// The string starts empty in its inline buffer (res 15, size 0, terminating 0) before hp
-    /// copies _Right in. uint.MaxValue as the count means everything from position 0.
+    /// The string starts empty in its inline buffer (res 15, size 0, terminating 0) before
+    /// StringAssign copies _Right in. uint.MaxValue as the count means everything from position 0.
     /// </summary>
     public static std.b* StringInit(std.b* x, std.b* _Right)
     {
         x->res = 15;
         x->size = 0;
         x->bx.buf[0] = 0;
-        hp(x, _Right, 0u, uint.MaxValue);
+        StringAssign(x, _Right, 0u, uint.MaxValue);
         return x;
     }
 
@@ -2090,7 +2090,7 @@ internal unsafe partial class Module
         x->size = 0;
         x->bx.buf[0] = 0;
         uint length = Module.strlen(_Ptr);
-        hp(x, _Ptr, length);
+        StringAssign(x, _Ptr, length);
         return x;
     }
 
@@ -2199,14 +2199,14 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// The length comes from strlen, so _Ptr must be terminated by 0. The result is whatever hp
-    /// returns.
+    /// The length comes from strlen, so _Ptr must be terminated by 0. The result is whatever
+    /// StringAssign returns.
     /// </summary>
     public static std.b* StringAssign(std.b* x, sbyte* _Ptr)
     {
         uint length = Module.strlen(_Ptr);
 
-        return hp(x, _Ptr, length);
+        return StringAssign(x, _Ptr, length);
     }
 
     public static std.o* AllocatorInit(std.o* x)
@@ -2756,9 +2756,9 @@ internal unsafe partial class Module
         Module.DeleteDC(x->memDC);
         x->width = width;
         x->height = height;
-        // The width and height must be set before ty(x), which runs after the old DC and bitmap
-        // are gone.
-        ty(x);
+        // The width and height must be set before RenderingCreate(x), which runs after the old DC
+        // and bitmap are gone.
+        RenderingCreate(x);
     }
     public static void RenderingRelease(Rendering* x)
     {

@@ -78,7 +78,7 @@ public unsafe class ContainerTests
         Assert.True(Module.ContainerUcopy(&l, lb, le, ld) == ld + 2 && ld[1].b.y == 3);
 
         Circle circle;
-        Module.dl(&circle);
+        Module.CircleInit(&circle);
         circle.rad = 4;
         std.h h;
         Module.ContainerBuy(&h, 4);

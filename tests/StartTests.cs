@@ -32,7 +32,7 @@ public unsafe class StartTests
 
         Rendering rendering;
         Module.RenderingInit(&rendering, 4, 3, null);
-        Module.ty(&rendering);
+        Module.RenderingCreate(&rendering);
         Assert.True(rendering.memDC != null && rendering.bitmap != null && rendering.bits != null);
         tagBITMAPINFOHEADER* header = &rendering.bitmapInfo->bmiHeader;
         Assert.Equal((4, -3, (ushort)32, 0u), (header->biWidth, header->biHeight, header->biBitCount, header->biCompression));
@@ -59,7 +59,7 @@ public unsafe class StartTests
             Module.Sleep(1);
         Assert.False(Module.LFR(60));
 
-        Module.ba = Module.GetTickCount() - 100000;
+        Module.lastFrameTick = Module.GetTickCount() - 100000;
         Assert.False(Module.LFR(0));
     }
 }
