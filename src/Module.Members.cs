@@ -116,126 +116,126 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void le(std.q* x)
+    public static void ContainerLengthError(std.q* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void lk(std.n* x)
+    public static void ContainerLengthError(std.n* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void lr(std.t* x)
+    public static void ContainerLengthError(std.t* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void lx(std.l* x)
+    public static void ContainerLengthError(std.l* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void md(std.h* x)
+    public static void ContainerLengthError(std.h* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void mj(std.g* x)
+    public static void ContainerLengthError(std.g* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void mp(std.m* x)
+    public static void ContainerLengthError(std.m* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void qu(Point* _First, uint _Count, Point* _Val, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Point* _First, uint _Count, Point* _Val, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void qw(pinball* _First, uint _Count, pinball* _Val, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(pinball* _First, uint _Count, pinball* _Val, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void qy(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void ra(Lines* _First, uint _Count, Lines* _Val, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Lines* _First, uint _Count, Lines* _Val, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void rd(Circle* _First, uint _Count, Circle* _Val, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Circle* _First, uint _Count, Circle* _Val, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void rf(Box* _First, uint _Count, Box* _Val, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Box* _First, uint _Count, Box* _Val, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void rh(triangle* _First, uint _Count, triangle* _Val, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(triangle* _First, uint _Count, triangle* _Val, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static Point* rj(Point* _First, Point* _Last, Point* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static Point* MoveRange(Point* _First, Point* _Last, Point* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First++, _Dest++)
             *_Dest = *_First;
         return _Dest;
     }
 
-    public static pinball* rl(pinball* _First, pinball* _Last, pinball* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static pinball* MoveRange(pinball* _First, pinball* _Last, pinball* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First++, _Dest++)
             *_Dest = *_First;
         return _Dest;
     }
 
-    public static PolygonVertex* rn(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static PolygonVertex* MoveRange(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First++, _Dest++)
             *_Dest = *_First;
         return _Dest;
     }
 
-    public static Lines* rp(Lines* _First, Lines* _Last, Lines* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static Lines* MoveRange(Lines* _First, Lines* _Last, Lines* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First++, _Dest++)
             *_Dest = *_First;
         return _Dest;
     }
 
-    public static Circle* rr(Circle* _First, Circle* _Last, Circle* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static Circle* MoveRange(Circle* _First, Circle* _Last, Circle* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First++, _Dest++)
             *_Dest = *_First;
         return _Dest;
     }
 
-    public static Box* rt(Box* _First, Box* _Last, Box* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static Box* MoveRange(Box* _First, Box* _Last, Box* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First++, _Dest++)
             *_Dest = *_First;
         return _Dest;
     }
 
-    public static triangle* rv(triangle* _First, triangle* _Last, triangle* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static triangle* MoveRange(triangle* _First, triangle* _Last, triangle* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First++, _Dest++)
             *_Dest = *_First;
@@ -243,56 +243,56 @@ internal unsafe partial class Module
     }
 
     // Plain structs need no constructing, so moving into uninitialized storage is MoveRange.
-    public static Point* sq(Point* _First, Point* _Last, Point* _Dest, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Point* UninitializedMove(Point* _First, Point* _Last, Point* _Dest, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static pinball* sr(pinball* _First, pinball* _Last, pinball* _Dest, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static pinball* UninitializedMove(pinball* _First, pinball* _Last, pinball* _Dest, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static PolygonVertex* ss(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static PolygonVertex* UninitializedMove(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Lines* st(Lines* _First, Lines* _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Lines* UninitializedMove(Lines* _First, Lines* _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Circle* su(Circle* _First, Circle* _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Circle* UninitializedMove(Circle* _First, Circle* _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Box* sv(Box* _First, Box* _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Box* UninitializedMove(Box* _First, Box* _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static triangle* sw(triangle* _First, triangle* _Last, triangle* _Dest, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static triangle* UninitializedMove(triangle* _First, triangle* _Last, triangle* _Dest, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Lines* sl(std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Lines* UninitializedCopy(std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
             *_Dest = *Deref(&_First);
         return _Dest;
     }
 
-    public static Circle* sn(std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Circle* UninitializedCopy(std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
             *_Dest = *Deref(&_First);
         return _Dest;
     }
 
-    public static Box* sp(std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Box* UninitializedCopy(std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
             *_Dest = *Deref(&_First);

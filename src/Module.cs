@@ -1085,7 +1085,7 @@ internal unsafe partial class Module
         // cannot wrap around in uint. MaxSize(std.q*) returns the same limit.
         if (357913941u < _Capacity)
         {
-            le(x);
+            ContainerLengthError(x);
         }
         Point* last;
         uint size = _Capacity * 12;
@@ -1122,7 +1122,7 @@ internal unsafe partial class Module
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        qu(_Ptr, _Count, _Val, (std.p*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.p*)x, dummy);
         return result;
     }
 
@@ -1175,7 +1175,7 @@ internal unsafe partial class Module
         // wrap around. MaxSize returns the same limit.
         if (119304647u < _Capacity)
         {
-            lk(x);
+            ContainerLengthError(x);
         }
         pinball* last;
         uint size = _Capacity * 36;
@@ -1206,7 +1206,7 @@ internal unsafe partial class Module
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        qw(_Ptr, _Count, _Val, (std.r*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.r*)x, dummy);
         return result;
     }
 
@@ -1259,7 +1259,7 @@ internal unsafe partial class Module
         // MaxSize returns the same limit.
         if (268435455u < _Capacity)
         {
-            lr(x);
+            ContainerLengthError(x);
         }
         PolygonVertex* last;
         uint size = _Capacity * 16;
@@ -1290,7 +1290,7 @@ internal unsafe partial class Module
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        qy(_Ptr, _Count, _Val, (std.s*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.s*)x, dummy);
         return result;
     }
 
@@ -1355,7 +1355,7 @@ internal unsafe partial class Module
         // MaxSize returns the same limit.
         if (178956970u < _Capacity)
         {
-            lx(x);
+            ContainerLengthError(x);
         }
         Lines* last;
         uint size = _Capacity * 24;
@@ -1386,7 +1386,7 @@ internal unsafe partial class Module
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        ra(_Ptr, _Count, _Val, (std.u*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.u*)x, dummy);
         return result;
     }
 
@@ -1456,7 +1456,7 @@ internal unsafe partial class Module
         // are 24 bytes.
         if (178956970u < _Capacity)
         {
-            md(x);
+            ContainerLengthError(x);
         }
         Circle* last;
         uint size = _Capacity * 24u;
@@ -1487,7 +1487,7 @@ internal unsafe partial class Module
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        rd(_Ptr, _Count, _Val, (std.v*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.v*)x, dummy);
         return result;
     }
 
@@ -1557,7 +1557,7 @@ internal unsafe partial class Module
         // MaxSize returns the same limit.
         if (153391689u < _Capacity)
         {
-            mj(x);
+            ContainerLengthError(x);
         }
         Box* last;
         uint size = _Capacity * 28;
@@ -1588,7 +1588,7 @@ internal unsafe partial class Module
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        rf(_Ptr, _Count, _Val, (std.w*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.w*)x, dummy);
         return result;
     }
 
@@ -1646,7 +1646,7 @@ internal unsafe partial class Module
         // MaxSize returns the same limit.
         if (82595524u < _Capacity)
         {
-            mp(x);
+            ContainerLengthError(x);
         }
         triangle* last;
         uint size = _Capacity * 52;
@@ -1677,7 +1677,7 @@ internal unsafe partial class Module
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        rh(_Ptr, _Count, _Val, (std.z*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.z*)x, dummy);
         return result;
     }
 
@@ -2261,49 +2261,49 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        qu(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, dummy);
     }
 
     public static void UninitializedFill(pinball* _First, uint _Count, pinball* _Val, std.r* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        qw(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, dummy);
     }
 
     public static void UninitializedFill(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.s* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        qy(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, dummy);
     }
 
     public static void UninitializedFill(Lines* _First, uint _Count, Lines* _Val, std.u* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        ra(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, dummy);
     }
 
     public static void UninitializedFill(Circle* _First, uint _Count, Circle* _Val, std.v* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        rd(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, dummy);
     }
 
     public static void UninitializedFill(Box* _First, uint _Count, Box* _Val, std.w* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        rf(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, dummy);
     }
 
     public static void UninitializedFill(triangle* _First, uint _Count, triangle* _Val, std.z* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        rh(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, dummy);
     }
 
     public static void DestroyRange(Point* _First, Point* _Last, std.p* _Al)
@@ -2314,14 +2314,14 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sq(_First, _Last, _Ptr, (std.p*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.p*)x, dummy);
     }
 
     public static Point* MoveRange(Point* _First, Point* _Last, Point* _Dest)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return rj(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, dummy);
     }
 
     public static Point* Allocate(uint _Count, Point* __unnamed001)
@@ -2337,14 +2337,14 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sr(_First, _Last, _Ptr, (std.r*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.r*)x, dummy);
     }
 
     public static pinball* MoveRange(pinball* _First, pinball* _Last, pinball* _Dest)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return rl(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, dummy);
     }
 
     public static pinball* Allocate(uint _Count, pinball* __unnamed001)
@@ -2360,14 +2360,14 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return ss(_First, _Last, _Ptr, (std.s*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.s*)x, dummy);
     }
 
     public static PolygonVertex* MoveRange(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return rn(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, dummy);
     }
 
     public static PolygonVertex* Allocate(uint _Count, PolygonVertex* __unnamed001)
@@ -2383,14 +2383,14 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return st(_First, _Last, _Ptr, (std.u*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.u*)x, dummy);
     }
 
     public static Lines* MoveRange(Lines* _First, Lines* _Last, Lines* _Dest)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return rp(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, dummy);
     }
 
     public static Lines* Allocate(uint _Count, Lines* __unnamed001)
@@ -2406,14 +2406,14 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return su(_First, _Last, _Ptr, (std.v*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.v*)x, dummy);
     }
 
     public static Circle* MoveRange(Circle* _First, Circle* _Last, Circle* _Dest)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return rr(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, dummy);
     }
 
     public static Circle* Allocate(uint _Count, Circle* __unnamed001)
@@ -2429,14 +2429,14 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sv(_First, _Last, _Ptr, (std.w*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.w*)x, dummy);
     }
 
     public static Box* MoveRange(Box* _First, Box* _Last, Box* _Dest)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return rt(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, dummy);
     }
 
     public static Box* Allocate(uint _Count, Box* __unnamed001)
@@ -2452,14 +2452,14 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sw(_First, _Last, _Ptr, (std.z*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.z*)x, dummy);
     }
 
     public static triangle* MoveRange(triangle* _First, triangle* _Last, triangle* _Dest)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return rv(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, dummy);
     }
 
     public static triangle* Allocate(uint _Count, triangle* __unnamed001)
@@ -2476,21 +2476,21 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sl(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static Circle* UninitializedCopy(std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Dest, std.v* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sn(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static Box* UninitializedCopy(std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Dest, std.w* _Al)
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sp(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(Point** __unnamed000, Point** __unnamed001)
@@ -2544,7 +2544,7 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sq(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static void DestroyRange(pinball* _First, pinball* _Last, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2555,7 +2555,7 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sr(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static void DestroyRange(PolygonVertex* _First, PolygonVertex* _Last, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2567,7 +2567,7 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return ss(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static void DestroyRange(Lines* _First, Lines* _Last, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2579,7 +2579,7 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return st(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static void DestroyRange(Circle* _First, Circle* _Last, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2591,7 +2591,7 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return su(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
     }
     public static void DestroyRange(Box* _First, Box* _Last, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
@@ -2602,7 +2602,7 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sv(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
     }
 
     public static void DestroyRange(triangle* _First, triangle* _Last, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2614,7 +2614,7 @@ internal unsafe partial class Module
     {
         std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
-        return sw(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
     }
     
     public static void DestroyElement(std.p* x, Point* _Ptr)
