@@ -1119,10 +1119,9 @@ internal unsafe partial class Module
     public static Point* ContainerUfill(std.q* x, Point* _Ptr, uint _Count, Point* _Val)
     {
         Point* result;
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.p*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.p*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
@@ -1203,10 +1202,9 @@ internal unsafe partial class Module
     public static pinball* ContainerUfill(std.n* x, pinball* _Ptr, uint _Count, pinball* _Val)
     {
         pinball* result;
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.r*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.r*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
@@ -1287,10 +1285,9 @@ internal unsafe partial class Module
     public static PolygonVertex* ContainerUfill(std.t* x, PolygonVertex* _Ptr, uint _Count, PolygonVertex* _Val)
     {
         PolygonVertex* result;
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.s*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.s*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
@@ -1383,10 +1380,9 @@ internal unsafe partial class Module
     public static Lines* ContainerUfill(std.l* x, Lines* _Ptr, uint _Count, Lines* _Val)
     {
         Lines* result;
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.u*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.u*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
@@ -1484,10 +1480,9 @@ internal unsafe partial class Module
     public static Circle* ContainerUfill(std.h* x, Circle* _Ptr, uint _Count, Circle* _Val)
     {
         Circle* result;
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.v*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.v*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
@@ -1585,10 +1580,9 @@ internal unsafe partial class Module
     public static Box* ContainerUfill(std.g* x, Box* _Ptr, uint _Count, Box* _Val)
     {
         Box* result;
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.w*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.w*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
@@ -1674,10 +1668,9 @@ internal unsafe partial class Module
     public static triangle* ContainerUfill(std.m* x, triangle* _Ptr, uint _Count, triangle* _Val)
     {
         triangle* result;
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.z*)x, dummy);
+        UninitializedFill(_Ptr, _Count, _Val, (std.z*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
@@ -2259,51 +2252,37 @@ internal unsafe partial class Module
 
     public static void UninitializedFill(Point* _First, uint _Count, Point* _Val, std.p* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        UninitializedFill(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void UninitializedFill(pinball* _First, uint _Count, pinball* _Val, std.r* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        UninitializedFill(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void UninitializedFill(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.s* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        UninitializedFill(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void UninitializedFill(Lines* _First, uint _Count, Lines* _Val, std.u* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        UninitializedFill(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void UninitializedFill(Circle* _First, uint _Count, Circle* _Val, std.v* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        UninitializedFill(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void UninitializedFill(Box* _First, uint _Count, Box* _Val, std.w* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        UninitializedFill(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void UninitializedFill(triangle* _First, uint _Count, triangle* _Val, std.z* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        UninitializedFill(_First, _Count, _Val, _Al, dummy);
+        UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void DestroyRange(Point* _First, Point* _Last, std.p* _Al)
@@ -2312,16 +2291,12 @@ internal unsafe partial class Module
 
     public static Point* ContainerUmove(std.q* x, Point* _First, Point* _Last, Point* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Ptr, (std.p*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.p*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Point* MoveRange(Point* _First, Point* _Last, Point* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return MoveRange(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Point* Allocate(uint _Count, Point* __unnamed001)
@@ -2335,16 +2310,12 @@ internal unsafe partial class Module
 
     public static pinball* ContainerUmove(std.n* x, pinball* _First, pinball* _Last, pinball* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Ptr, (std.r*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.r*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static pinball* MoveRange(pinball* _First, pinball* _Last, pinball* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return MoveRange(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static pinball* Allocate(uint _Count, pinball* __unnamed001)
@@ -2358,16 +2329,12 @@ internal unsafe partial class Module
 
     public static PolygonVertex* ContainerUmove(std.t* x, PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Ptr, (std.s*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.s*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static PolygonVertex* MoveRange(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return MoveRange(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static PolygonVertex* Allocate(uint _Count, PolygonVertex* __unnamed001)
@@ -2381,16 +2348,12 @@ internal unsafe partial class Module
 
     public static Lines* ContainerUmove(std.l* x, Lines* _First, Lines* _Last, Lines* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Ptr, (std.u*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.u*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Lines* MoveRange(Lines* _First, Lines* _Last, Lines* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return MoveRange(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Lines* Allocate(uint _Count, Lines* __unnamed001)
@@ -2404,16 +2367,12 @@ internal unsafe partial class Module
 
     public static Circle* ContainerUmove(std.h* x, Circle* _First, Circle* _Last, Circle* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Ptr, (std.v*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.v*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Circle* MoveRange(Circle* _First, Circle* _Last, Circle* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return MoveRange(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Circle* Allocate(uint _Count, Circle* __unnamed001)
@@ -2427,16 +2386,12 @@ internal unsafe partial class Module
 
     public static Box* ContainerUmove(std.g* x, Box* _First, Box* _Last, Box* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Ptr, (std.w*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.w*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Box* MoveRange(Box* _First, Box* _Last, Box* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return MoveRange(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Box* Allocate(uint _Count, Box* __unnamed001)
@@ -2450,16 +2405,12 @@ internal unsafe partial class Module
 
     public static triangle* ContainerUmove(std.m* x, triangle* _First, triangle* _Last, triangle* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Ptr, (std.z*)x, dummy);
+        return UninitializedMove(_First, _Last, _Ptr, (std.z*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static triangle* MoveRange(triangle* _First, triangle* _Last, triangle* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return MoveRange(_First, _Last, _Dest, dummy);
+        return MoveRange(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static triangle* Allocate(uint _Count, triangle* __unnamed001)
@@ -2474,66 +2425,52 @@ internal unsafe partial class Module
 
     public static Lines* UninitializedCopy(std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Dest, std.u* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedCopy(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Circle* UninitializedCopy(std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Dest, std.v* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedCopy(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Box* UninitializedCopy(std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Dest, std.w* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedCopy(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(Point** __unnamed000, Point** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(pinball** __unnamed000, pinball** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(PolygonVertex** __unnamed000, PolygonVertex** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(Lines** __unnamed000, Lines** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(Circle** __unnamed000, Circle** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(Box** __unnamed000, Box** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(triangle** __unnamed000, triangle** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     public static void DestroyRange(Point* _First, Point* _Last, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2542,9 +2479,7 @@ internal unsafe partial class Module
 
     public static Point* UninitializedMove(Point* _First, Point* _Last, Point* _Dest, std.p* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void DestroyRange(pinball* _First, pinball* _Last, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2553,9 +2488,7 @@ internal unsafe partial class Module
 
     public static pinball* UninitializedMove(pinball* _First, pinball* _Last, pinball* _Dest, std.r* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void DestroyRange(PolygonVertex* _First, PolygonVertex* _Last, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2565,9 +2498,7 @@ internal unsafe partial class Module
 
     public static PolygonVertex* UninitializedMove(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.s* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void DestroyRange(Lines* _First, Lines* _Last, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2577,9 +2508,7 @@ internal unsafe partial class Module
 
     public static Lines* UninitializedMove(Lines* _First, Lines* _Last, Lines* _Dest, std.u* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void DestroyRange(Circle* _First, Circle* _Last, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2589,9 +2518,7 @@ internal unsafe partial class Module
 
     public static Circle* UninitializedMove(Circle* _First, Circle* _Last, Circle* _Dest, std.v* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
     public static void DestroyRange(Box* _First, Box* _Last, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
@@ -2600,9 +2527,7 @@ internal unsafe partial class Module
         
     public static Box* UninitializedMove(Box* _First, Box* _Last, Box* _Dest, std.w* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void DestroyRange(triangle* _First, triangle* _Last, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
@@ -2612,9 +2537,7 @@ internal unsafe partial class Module
         
     public static triangle* UninitializedMove(triangle* _First, triangle* _Last, triangle* _Dest, std.z* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag dummy = default(std._Nonscalar_ptr_iterator_tag);
-
-        return UninitializedMove(_First, _Last, _Dest, _Al, dummy);
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
     
     public static void DestroyElement(std.p* x, Point* _Ptr)
@@ -2650,20 +2573,15 @@ internal unsafe partial class Module
     }
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.l.const_iterator* __unnamed000, Lines** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.h.const_iterator* __unnamed000, Circle** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
     public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.g.const_iterator* __unnamed000, Box** __unnamed001)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
     public static void DestroyObject(Point* _Ptr)
     {
