@@ -351,11 +351,8 @@ internal unsafe partial class Module
     /// </summary>
     public static void PinballMove(pinball* x)
     {
-        float newpocayex = x->velocity.i * x->spd;
-        x->origin.x = newpocayex + x->origin.x;
-        
-        float newpocayey = x->velocity.j * x->spd;
-        x->origin.y = x->origin.y + newpocayey;
+        x->origin.x = x->velocity.i * x->spd + x->origin.x;
+        x->origin.y = x->origin.y + x->velocity.j * x->spd;
 
         x->p1.x = x->rad + x->origin.x;
         x->p1.y = x->rad + x->origin.y;
@@ -363,7 +360,7 @@ internal unsafe partial class Module
 
     public static float sqrtf(float _X)
     {
-        return (float)Math.Sqrt((double)_X);
+        return (float)Math.Sqrt(_X);
     }
     
     /// <summary>
@@ -405,12 +402,12 @@ internal unsafe partial class Module
 
     public static sbyte* LogicErrorWhat(std.logic_error* x)
     {
-        return StringPtr((std.b*)((byte*)x + 12));
+        return StringPtr(&x->str);
     }
 
     public static float sqrt(float _X)
     {
-        return (float)Math.Sqrt((double)_X);
+        return (float)Math.Sqrt(_X);
     }
 
     public static float TriangleGetMaxX(triangle* x)
@@ -1721,7 +1718,7 @@ internal unsafe partial class Module
 
     public static uint StringSize(std.b* x)
     {
-        return (uint)x->size;
+        return x->size;
     }
 
     public static sbyte* StringConstPtr(std.b* x)
