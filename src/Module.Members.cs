@@ -80,7 +80,7 @@ internal unsafe partial class Module
         if (StringInside(x, _Ptr))
             return StringAssign(x, x, (uint)(_Ptr - StringPtr(x)), _Count);
         if (MaxSize(x) < _Count)
-            ul((std._String_base*)x);
+            StringLengthError((std._String_base*)x);
         if (x->res < _Count)
         {
             // More than 15 characters, or more than the heap block holds: the text moves to a
@@ -104,7 +104,7 @@ internal unsafe partial class Module
     public static std.b* StringAssign(std.b* x, std.b* _Right, uint _Off, uint _Count)
     {
         if (_Right->size < _Off)
-            um((std._String_base*)x);
+            StringRangeError((std._String_base*)x);
         uint num = _Right->size - _Off;
         if (_Count < num)
             num = _Count;

@@ -58,10 +58,10 @@ internal unsafe partial class Module
     public static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
     
     [DllImport("msvcr110_clr0400.dll", CallingConvention = CallingConvention.Cdecl)]
-    public static extern void ul(std._String_base* p);
+    public static extern void StringLengthError(std._String_base* p);
     
     [DllImport("msvcr110_clr0400.dll", CallingConvention = CallingConvention.Cdecl)]
-    public static extern void um(std._String_base* p);
+    public static extern void StringRangeError(std._String_base* p);
     
     [DllImport("msvcr110_clr0400.dll", CallingConvention = CallingConvention.Cdecl)]
     public static extern void un(exception* p);

@@ -15,13 +15,13 @@ void delete(void *p)
 }
 
 /* Nothing catches these errors, so they end the program as an uncaught C++ exception does. */
-void ul(void *string)
+void StringLengthError(void *string)
 {
     fputs("string too long\n", stderr);
     abort();
 }
 
-void um(void *string)
+void StringRangeError(void *string)
 {
     fputs("invalid string position\n", stderr);
     abort();
