@@ -75,7 +75,7 @@ internal unsafe partial class Module
     /// Assigns _Count characters from _Ptr. A source inside x's own text is taken by its position
     /// instead, and moved within x's storage.
     /// </summary>
-    public static std.b* StringAssign(std.b* x, sbyte* _Ptr, uint _Count)
+    public static std.basic_string* StringAssign(std.basic_string* x, sbyte* _Ptr, uint _Count)
     {
         if (StringInside(x, _Ptr))
             return StringAssign(x, x, (uint)(_Ptr - StringPtr(x)), _Count);
@@ -85,9 +85,9 @@ internal unsafe partial class Module
         {
             // More than 15 characters, or more than the heap block holds: the text moves to a
             // new block, one byte longer for the terminating 0.
-            sbyte* ptr = Allocate((std.o*)x, _Count + 1);
+            sbyte* ptr = Allocate((std.allocator_char*)x, _Count + 1);
             if (x->res >= 16)
-                Deallocate((std.o*)x, x->bx.ptr, x->res + 1);
+                Deallocate((std.allocator_char*)x, x->bx.ptr, x->res + 1);
             x->bx.ptr = ptr;
             x->res = _Count;
         }
@@ -101,7 +101,7 @@ internal unsafe partial class Module
     /// Assigns at most _Count characters of _Right from position _Off. When _Right is x itself
     /// the text only moves to the front, so no new block is needed.
     /// </summary>
-    public static std.b* StringAssign(std.b* x, std.b* _Right, uint _Off, uint _Count)
+    public static std.basic_string* StringAssign(std.basic_string* x, std.basic_string* _Right, uint _Off, uint _Count)
     {
         if (_Right->size < _Off)
             StringRangeError((std._String_base*)x);
@@ -116,78 +116,78 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void ContainerLengthError(std.q* x)
+    public static void ContainerLengthError(std.vector_Point* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void ContainerLengthError(std.n* x)
+    public static void ContainerLengthError(std.vector_pinball* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void ContainerLengthError(std.t* x)
+    public static void ContainerLengthError(std.vector_PolygonVertex* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void ContainerLengthError(std.l* x)
+    public static void ContainerLengthError(std.vector_Lines* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void ContainerLengthError(std.h* x)
+    public static void ContainerLengthError(std.vector_Circle* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void ContainerLengthError(std.g* x)
+    public static void ContainerLengthError(std.vector_Box* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void ContainerLengthError(std.m* x)
+    public static void ContainerLengthError(std.vector_triangle* x)
     {
         throw new InvalidOperationException("vector<T> too long");
     }
 
-    public static void UninitializedFill(Point* _First, uint _Count, Point* _Val, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Point* _First, uint _Count, Point* _Val, std.allocator_Point* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void UninitializedFill(pinball* _First, uint _Count, pinball* _Val, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(pinball* _First, uint _Count, pinball* _Val, std.allocator_pinball* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void UninitializedFill(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.allocator_PolygonVertex* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void UninitializedFill(Lines* _First, uint _Count, Lines* _Val, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Lines* _First, uint _Count, Lines* _Val, std.allocator_Lines* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void UninitializedFill(Circle* _First, uint _Count, Circle* _Val, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Circle* _First, uint _Count, Circle* _Val, std.allocator_Circle* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void UninitializedFill(Box* _First, uint _Count, Box* _Val, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(Box* _First, uint _Count, Box* _Val, std.allocator_Box* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
     }
 
-    public static void UninitializedFill(triangle* _First, uint _Count, triangle* _Val, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static void UninitializedFill(triangle* _First, uint _Count, triangle* _Val, std.allocator_triangle* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; _Count > 0; _Count--, _First++)
             *_First = *_Val;
@@ -243,56 +243,56 @@ internal unsafe partial class Module
     }
 
     // Plain structs need no constructing, so moving into uninitialized storage is MoveRange.
-    public static Point* UninitializedMove(Point* _First, Point* _Last, Point* _Dest, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Point* UninitializedMove(Point* _First, Point* _Last, Point* _Dest, std.allocator_Point* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static pinball* UninitializedMove(pinball* _First, pinball* _Last, pinball* _Dest, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static pinball* UninitializedMove(pinball* _First, pinball* _Last, pinball* _Dest, std.allocator_pinball* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static PolygonVertex* UninitializedMove(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static PolygonVertex* UninitializedMove(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.allocator_PolygonVertex* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Lines* UninitializedMove(Lines* _First, Lines* _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Lines* UninitializedMove(Lines* _First, Lines* _Last, Lines* _Dest, std.allocator_Lines* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Circle* UninitializedMove(Circle* _First, Circle* _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Circle* UninitializedMove(Circle* _First, Circle* _Last, Circle* _Dest, std.allocator_Circle* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Box* UninitializedMove(Box* _First, Box* _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Box* UninitializedMove(Box* _First, Box* _Last, Box* _Dest, std.allocator_Box* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static triangle* UninitializedMove(triangle* _First, triangle* _Last, triangle* _Dest, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static triangle* UninitializedMove(triangle* _First, triangle* _Last, triangle* _Dest, std.allocator_triangle* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         return MoveRange(_First, _Last, _Dest);
     }
 
-    public static Lines* UninitializedCopy(std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Dest, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Lines* UninitializedCopy(std.vector_Lines.const_iterator _First, std.vector_Lines.const_iterator _Last, Lines* _Dest, std.allocator_Lines* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
             *_Dest = *Deref(&_First);
         return _Dest;
     }
 
-    public static Circle* UninitializedCopy(std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Dest, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Circle* UninitializedCopy(std.vector_Circle.const_iterator _First, std.vector_Circle.const_iterator _Last, Circle* _Dest, std.allocator_Circle* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
             *_Dest = *Deref(&_First);
         return _Dest;
     }
 
-    public static Box* UninitializedCopy(std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Dest, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
+    public static Box* UninitializedCopy(std.vector_Box.const_iterator _First, std.vector_Box.const_iterator _Last, Box* _Dest, std.allocator_Box* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)
     {
         for (; IteratorNotEqual(&_First, &_Last); IteratorIncrement(&_First), _Dest++)
             *_Dest = *Deref(&_First);

@@ -200,7 +200,7 @@ internal unsafe partial class Module
             RenderingCreate(Module.rendering);
 
             Module.UseRedColor();
-            std.n balls;
+            std.vector_pinball balls;
             pinball ball;
             Module.ContainerInit(&balls);
             Module.PinballInit(&ball, 320.0f, 240.0f, 323.0f, 244.0f, Module.color, 2.0f, 10.0f);
@@ -672,7 +672,7 @@ internal unsafe partial class Module
     /// The string starts empty in its inline buffer (res 15, size 0, terminating 0) before
     /// StringAssign copies _Right in. uint.MaxValue as the count means everything from position 0.
     /// </summary>
-    public static std.b* StringInit(std.b* x, std.b* _Right)
+    public static std.basic_string* StringInit(std.basic_string* x, std.basic_string* _Right)
     {
         x->res = 15;
         x->size = 0;
@@ -681,7 +681,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void StringTidy(std.b* x)
+    public static void StringTidy(std.basic_string* x)
     {
         if (x->res >= 16)
         {
@@ -692,7 +692,7 @@ internal unsafe partial class Module
         x->bx.buf[0] = 0;
     }
 
-    public static std.q* ContainerInit(std.q* x)
+    public static std.vector_Point* ContainerInit(std.vector_Point* x)
     {
         x->first = null;
         x->last = null;
@@ -704,7 +704,7 @@ internal unsafe partial class Module
     /// Only the single block at first is freed; elements need no destruction. The pointers are
     /// reset so that a second call does nothing.
     /// </summary>
-    public static void ContainerDestroy(std.q* x)
+    public static void ContainerDestroy(std.vector_Point* x)
     {
         Point* ptr = x->first;
 
@@ -721,7 +721,7 @@ internal unsafe partial class Module
     /// Pointer subtraction counts elements, not bytes. A container that was never allocated (first
     /// null) reports 0.
     /// </summary>
-    public static uint ContainerSize(std.q* x)
+    public static uint ContainerSize(std.vector_Point* x)
     {
         Point* ptr = x->first;
         uint result;
@@ -732,7 +732,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void ContainerTidy(std.q* x)
+    public static void ContainerTidy(std.vector_Point* x)
     {
         Point* ptr = x->first;
 
@@ -747,7 +747,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static std.n* ContainerInit(std.n* x)
+    public static std.vector_pinball* ContainerInit(std.vector_pinball* x)
     {
         x->first = null;
         x->last = null;
@@ -755,7 +755,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void ContainerDestroy(std.n* x)
+    public static void ContainerDestroy(std.vector_pinball* x)
     {
         pinball* ptr = x->first;
 
@@ -768,7 +768,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static uint ContainerSize(std.n* x)
+    public static uint ContainerSize(std.vector_pinball* x)
     {
         pinball* ptr = x->first;
         uint result;
@@ -779,7 +779,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void ContainerTidy(std.n* x)
+    public static void ContainerTidy(std.vector_pinball* x)
     {
         pinball* ptr = x->first;
 
@@ -792,7 +792,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static std.t* ContainerInit(std.t* x)
+    public static std.vector_PolygonVertex* ContainerInit(std.vector_PolygonVertex* x)
     {
         x->first = null;
         x->last = null;
@@ -800,7 +800,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void ContainerDestroy(std.t* x)
+    public static void ContainerDestroy(std.vector_PolygonVertex* x)
     {
         PolygonVertex* ptr = x->first;
 
@@ -813,7 +813,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static uint ContainerSize(std.t* x)
+    public static uint ContainerSize(std.vector_PolygonVertex* x)
     {
         PolygonVertex* ptr = x->first;
         uint result;
@@ -824,7 +824,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void ContainerTidy(std.t* x)
+    public static void ContainerTidy(std.vector_PolygonVertex* x)
     {
         PolygonVertex* ptr = x->first;
 
@@ -837,7 +837,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static std.l* ContainerInit(std.l* x)
+    public static std.vector_Lines* ContainerInit(std.vector_Lines* x)
     {
         x->first = null;
         x->last = null;
@@ -845,7 +845,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void ContainerDestroy(std.l* x)
+    public static void ContainerDestroy(std.vector_Lines* x)
     {
         Lines* ptr = x->first;
 
@@ -858,7 +858,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static uint ContainerSize(std.l* x)
+    public static uint ContainerSize(std.vector_Lines* x)
     {
         Lines* ptr = x->first;
         uint result;
@@ -869,7 +869,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void ContainerTidy(std.l* x)
+    public static void ContainerTidy(std.vector_Lines* x)
     {
         Lines* ptr = x->first;
 
@@ -882,7 +882,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static std.h* ContainerInit(std.h* x)
+    public static std.vector_Circle* ContainerInit(std.vector_Circle* x)
     {
         x->first = null;
         x->last = null;
@@ -890,7 +890,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void ContainerDestroy(std.h* x)
+    public static void ContainerDestroy(std.vector_Circle* x)
     {
         Circle* ptr = x->first;
 
@@ -903,7 +903,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static uint ContainerSize(std.h* x)
+    public static uint ContainerSize(std.vector_Circle* x)
     {
         Circle* ptr = x->first;
         uint result;
@@ -914,7 +914,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void ContainerTidy(std.h* x)
+    public static void ContainerTidy(std.vector_Circle* x)
     {
         Circle* ptr = x->first;
 
@@ -927,7 +927,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static std.g* ContainerInit(std.g* x)
+    public static std.vector_Box* ContainerInit(std.vector_Box* x)
     {
         x->first = null;
         x->last = null;
@@ -935,7 +935,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void ContainerDestroy(std.g* x)
+    public static void ContainerDestroy(std.vector_Box* x)
     {
         Box* ptr = x->first;
 
@@ -948,7 +948,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static uint ContainerSize(std.g* x)
+    public static uint ContainerSize(std.vector_Box* x)
     {
         Box* ptr = x->first;
         uint result;
@@ -959,7 +959,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void ContainerTidy(std.g* x)
+    public static void ContainerTidy(std.vector_Box* x)
     {
         Box* ptr = x->first;
 
@@ -972,7 +972,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static std.m* ContainerInit(std.m* x)
+    public static std.vector_triangle* ContainerInit(std.vector_triangle* x)
     {
         x->first = null;
         x->last = null;
@@ -980,7 +980,7 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static void ContainerDestroy(std.m* x)
+    public static void ContainerDestroy(std.vector_triangle* x)
     {
         triangle* ptr = x->first;
 
@@ -993,7 +993,7 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static uint ContainerSize(std.m* x)
+    public static uint ContainerSize(std.vector_triangle* x)
     {
         triangle* ptr = x->first;
         uint result;
@@ -1004,7 +1004,7 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static void ContainerTidy(std.m* x)
+    public static void ContainerTidy(std.vector_triangle* x)
     {
         triangle* ptr = x->first;
 
@@ -1021,7 +1021,7 @@ internal unsafe partial class Module
     /// A res below 16 means the characters are stored in the inline 16-byte buf. Otherwise bx.ptr
     /// points to heap storage.
     /// </summary>
-    public static sbyte* StringPtr(std.b* x)
+    public static sbyte* StringPtr(std.basic_string* x)
     {
         if (x->res >= 16)
             return x->bx.ptr;
@@ -1029,12 +1029,12 @@ internal unsafe partial class Module
             return x->bx.buf;
     }
 
-    public static std.aa* ContainerValInit(std.aa* x, std.o* _Al)
+    public static std._String_val* ContainerValInit(std._String_val* x, std.allocator_char* _Al)
     {
         return x;
     }
 
-    public static std.o* AllocatorInit(std.o* x, std.o* __unnamed000)
+    public static std.allocator_char* AllocatorInit(std.allocator_char* x, std.allocator_char* __unnamed000)
     {
         return x;
     }
@@ -1042,7 +1042,7 @@ internal unsafe partial class Module
     /// <summary>
     /// Capacity is end - first in elements. It is 0 when nothing has been bought.
     /// </summary>
-    public static uint ContainerCapacity(std.q* x)
+    public static uint ContainerCapacity(std.vector_Point* x)
     {
         Point* ptr = x->first;
         uint result;
@@ -1053,19 +1053,19 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static std.q.iterator* ContainerBegin(std.q* x, std.q.iterator* y)
+    public static std.vector_Point.iterator* ContainerBegin(std.vector_Point* x, std.vector_Point.iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.q.iterator* ContainerEnd(std.q* x, std.q.iterator* y)
+    public static std.vector_Point.iterator* ContainerEnd(std.vector_Point* x, std.vector_Point.iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static bool ContainerBuy(std.q* x, uint _Capacity)
+    public static bool ContainerBuy(std.vector_Point* x, uint _Capacity)
     {
         // The pointers are cleared before the zero check, so a false return leaves an empty
         // container rather than stale pointers.
@@ -1079,7 +1079,7 @@ internal unsafe partial class Module
         }
 
         // The limit is uint.MaxValue / 12 (4294967295 / 12 = 357913941), so _Capacity * 12 below
-        // cannot wrap around in uint. MaxSize(std.q*) returns the same limit.
+        // cannot wrap around in uint. MaxSize(std.vector_Point*) returns the same limit.
         if (357913941u < _Capacity)
         {
             ContainerLengthError(x);
@@ -1096,7 +1096,7 @@ internal unsafe partial class Module
         return true;
     }
 
-    public static void ContainerRelease(std.q* x)
+    public static void ContainerRelease(std.vector_Point* x)
     {
         Point* ptr = x->first;
 
@@ -1113,26 +1113,26 @@ internal unsafe partial class Module
     /// Fills _Count copies of *_Val starting at _Ptr, and returns the position just past the last
     /// element written.
     /// </summary>
-    public static Point* ContainerUfill(std.q* x, Point* _Ptr, uint _Count, Point* _Val)
+    public static Point* ContainerUfill(std.vector_Point* x, Point* _Ptr, uint _Count, Point* _Val)
     {
         Point* result;
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.p*)x, default(std._Nonscalar_ptr_iterator_tag));
+        UninitializedFill(_Ptr, _Count, _Val, (std.allocator_Point*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
-    public static std.ab* ContainerValInit(std.ab* x, std.p* _Al)
+    public static std._Vector_val_Point* ContainerValInit(std._Vector_val_Point* x, std.allocator_Point* _Al)
     {
         return x;
     }
 
-    public static std.p* AllocatorInit(std.p* x)
+    public static std.allocator_Point* AllocatorInit(std.allocator_Point* x)
     {
         return x;
     }
 
-    public static uint ContainerCapacity(std.n* x)
+    public static uint ContainerCapacity(std.vector_pinball* x)
     {
         pinball* ptr = x->first;
         uint result;
@@ -1144,19 +1144,19 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static std.n.iterator* ContainerBegin(std.n* x, std.n.iterator* y)
+    public static std.vector_pinball.iterator* ContainerBegin(std.vector_pinball* x, std.vector_pinball.iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.n.iterator* ContainerEnd(std.n* x, std.n.iterator* y)
+    public static std.vector_pinball.iterator* ContainerEnd(std.vector_pinball* x, std.vector_pinball.iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static bool ContainerBuy(std.n* x, uint _Capacity)
+    public static bool ContainerBuy(std.vector_pinball* x, uint _Capacity)
     {
         x->first = null;
         x->last = null;
@@ -1183,7 +1183,7 @@ internal unsafe partial class Module
         return true;
     }
 
-    public static void ContainerRelease(std.n* x)
+    public static void ContainerRelease(std.vector_pinball* x)
     {
         pinball* ptr = x->first;
 
@@ -1196,26 +1196,26 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static pinball* ContainerUfill(std.n* x, pinball* _Ptr, uint _Count, pinball* _Val)
+    public static pinball* ContainerUfill(std.vector_pinball* x, pinball* _Ptr, uint _Count, pinball* _Val)
     {
         pinball* result;
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.r*)x, default(std._Nonscalar_ptr_iterator_tag));
+        UninitializedFill(_Ptr, _Count, _Val, (std.allocator_pinball*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
-    public static std.ac* ContainerValInit(std.ac* x, std.r* _Al)
+    public static std._Vector_val_pinball* ContainerValInit(std._Vector_val_pinball* x, std.allocator_pinball* _Al)
     {
         return x;
     }
 
-    public static std.r* AllocatorInit(std.r* x)
+    public static std.allocator_pinball* AllocatorInit(std.allocator_pinball* x)
     {
         return x;
     }
 
-    public static uint ContainerCapacity(std.t* x)
+    public static uint ContainerCapacity(std.vector_PolygonVertex* x)
     {
         PolygonVertex* ptr = x->first;
         uint result;
@@ -1227,19 +1227,19 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static std.t.iterator* ContainerBegin(std.t* x, std.t.iterator* y)
+    public static std.vector_PolygonVertex.iterator* ContainerBegin(std.vector_PolygonVertex* x, std.vector_PolygonVertex.iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.t.iterator* ContainerEnd(std.t* x, std.t.iterator* y)
+    public static std.vector_PolygonVertex.iterator* ContainerEnd(std.vector_PolygonVertex* x, std.vector_PolygonVertex.iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static bool ContainerBuy(std.t* x, uint _Capacity)
+    public static bool ContainerBuy(std.vector_PolygonVertex* x, uint _Capacity)
     {
         x->first = null;
         x->last = null;
@@ -1266,7 +1266,7 @@ internal unsafe partial class Module
         return true;
     }
 
-    public static void ContainerRelease(std.t* x)
+    public static void ContainerRelease(std.vector_PolygonVertex* x)
     {
         PolygonVertex* ptr = x->first;
 
@@ -1279,26 +1279,26 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static PolygonVertex* ContainerUfill(std.t* x, PolygonVertex* _Ptr, uint _Count, PolygonVertex* _Val)
+    public static PolygonVertex* ContainerUfill(std.vector_PolygonVertex* x, PolygonVertex* _Ptr, uint _Count, PolygonVertex* _Val)
     {
         PolygonVertex* result;
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.s*)x, default(std._Nonscalar_ptr_iterator_tag));
+        UninitializedFill(_Ptr, _Count, _Val, (std.allocator_PolygonVertex*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
-    public static std.ad* ContainerValInit(std.ad* x, std.s* _Al)
+    public static std._Vector_val_PolygonVertex* ContainerValInit(std._Vector_val_PolygonVertex* x, std.allocator_PolygonVertex* _Al)
     {
         return x;
     }
 
-    public static std.s* AllocatorInit(std.s* x)
+    public static std.allocator_PolygonVertex* AllocatorInit(std.allocator_PolygonVertex* x)
     {
         return x;
     }
 
-    public static uint ContainerCapacity(std.l* x)
+    public static uint ContainerCapacity(std.vector_Lines* x)
     {
         Lines* ptr = x->first;
         uint result;
@@ -1310,31 +1310,31 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static std.l.iterator* ContainerBegin(std.l* x, std.l.iterator* y)
+    public static std.vector_Lines.iterator* ContainerBegin(std.vector_Lines* x, std.vector_Lines.iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.l.const_iterator* ContainerBegin(std.l* x, std.l.const_iterator* y)
+    public static std.vector_Lines.const_iterator* ContainerBegin(std.vector_Lines* x, std.vector_Lines.const_iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.l.iterator* ContainerEnd(std.l* x, std.l.iterator* y)
+    public static std.vector_Lines.iterator* ContainerEnd(std.vector_Lines* x, std.vector_Lines.iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static std.l.const_iterator* ContainerEnd(std.l* x, std.l.const_iterator* y)
+    public static std.vector_Lines.const_iterator* ContainerEnd(std.vector_Lines* x, std.vector_Lines.const_iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static bool ContainerBuy(std.l* x, uint _Capacity)
+    public static bool ContainerBuy(std.vector_Lines* x, uint _Capacity)
     {
         x->first = null;
         x->last = null;
@@ -1361,7 +1361,7 @@ internal unsafe partial class Module
         return true;
     }
 
-    public static void ContainerRelease(std.l* x)
+    public static void ContainerRelease(std.vector_Lines* x)
     {
         Lines* ptr = x->first;
 
@@ -1374,31 +1374,31 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static Lines* ContainerUfill(std.l* x, Lines* _Ptr, uint _Count, Lines* _Val)
+    public static Lines* ContainerUfill(std.vector_Lines* x, Lines* _Ptr, uint _Count, Lines* _Val)
     {
         Lines* result;
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.u*)x, default(std._Nonscalar_ptr_iterator_tag));
+        UninitializedFill(_Ptr, _Count, _Val, (std.allocator_Lines*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
-    public static std.ae* ContainerValInit(std.ae* x, std.u* _Al)
+    public static std._Vector_val_Lines* ContainerValInit(std._Vector_val_Lines* x, std.allocator_Lines* _Al)
     {
         return x;
     }
 
-    public static std.u* AllocatorInit(std.u* x)
+    public static std.allocator_Lines* AllocatorInit(std.allocator_Lines* x)
     {
         return x;
     }
 
-    public static std.u* AllocatorInit(std.u* x, std.u* __unnamed000)
+    public static std.allocator_Lines* AllocatorInit(std.allocator_Lines* x, std.allocator_Lines* __unnamed000)
     {
         return x;
     }
 
-    public static uint ContainerCapacity(std.h* x)
+    public static uint ContainerCapacity(std.vector_Circle* x)
     {
         Circle* ptr = x->first;
         uint result;
@@ -1410,31 +1410,31 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static std.h.iterator* ContainerBegin(std.h* x, std.h.iterator* y)
+    public static std.vector_Circle.iterator* ContainerBegin(std.vector_Circle* x, std.vector_Circle.iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.h.const_iterator* ContainerBegin(std.h* x, std.h.const_iterator* y)
+    public static std.vector_Circle.const_iterator* ContainerBegin(std.vector_Circle* x, std.vector_Circle.const_iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.h.iterator* ContainerEnd(std.h* x, std.h.iterator* y)
+    public static std.vector_Circle.iterator* ContainerEnd(std.vector_Circle* x, std.vector_Circle.iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static std.h.const_iterator* ContainerEnd(std.h* x, std.h.const_iterator* y)
+    public static std.vector_Circle.const_iterator* ContainerEnd(std.vector_Circle* x, std.vector_Circle.const_iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static bool ContainerBuy(std.h* x, uint _Capacity)
+    public static bool ContainerBuy(std.vector_Circle* x, uint _Capacity)
     {
         x->first = null;
         x->last = null;
@@ -1461,7 +1461,7 @@ internal unsafe partial class Module
         return true;
     }
 
-    public static void ContainerRelease(std.h* x)
+    public static void ContainerRelease(std.vector_Circle* x)
     {
         Circle* ptr = x->first;
 
@@ -1474,31 +1474,31 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static Circle* ContainerUfill(std.h* x, Circle* _Ptr, uint _Count, Circle* _Val)
+    public static Circle* ContainerUfill(std.vector_Circle* x, Circle* _Ptr, uint _Count, Circle* _Val)
     {
         Circle* result;
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.v*)x, default(std._Nonscalar_ptr_iterator_tag));
+        UninitializedFill(_Ptr, _Count, _Val, (std.allocator_Circle*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
-    public static std.af* ContainerValInit(std.af* x, std.v* _Al)
+    public static std._Vector_val_Circle* ContainerValInit(std._Vector_val_Circle* x, std.allocator_Circle* _Al)
     {
         return x;
     }
 
-    public static std.v* AllocatorInit(std.v* x)
+    public static std.allocator_Circle* AllocatorInit(std.allocator_Circle* x)
     {
         return x;
     }
 
-    public static std.v* AllocatorInit(std.v* x, std.v* __unnamed000)
+    public static std.allocator_Circle* AllocatorInit(std.allocator_Circle* x, std.allocator_Circle* __unnamed000)
     {
         return x;
     }
 
-    public static uint ContainerCapacity(std.g* x)
+    public static uint ContainerCapacity(std.vector_Box* x)
     {
         Box* ptr = x->first;
         uint result;
@@ -1510,31 +1510,31 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static std.g.iterator* ContainerBegin(std.g* x, std.g.iterator* y)
+    public static std.vector_Box.iterator* ContainerBegin(std.vector_Box* x, std.vector_Box.iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.g.const_iterator* ContainerBegin(std.g* x, std.g.const_iterator* y)
+    public static std.vector_Box.const_iterator* ContainerBegin(std.vector_Box* x, std.vector_Box.const_iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.g.iterator* ContainerEnd(std.g* x, std.g.iterator* y)
+    public static std.vector_Box.iterator* ContainerEnd(std.vector_Box* x, std.vector_Box.iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static std.g.const_iterator* ContainerEnd(std.g* x, std.g.const_iterator* y)
+    public static std.vector_Box.const_iterator* ContainerEnd(std.vector_Box* x, std.vector_Box.const_iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static bool ContainerBuy(std.g* x, uint _Capacity)
+    public static bool ContainerBuy(std.vector_Box* x, uint _Capacity)
     {
         x->first = null;
         x->last = null;
@@ -1561,7 +1561,7 @@ internal unsafe partial class Module
         return true;
     }
 
-    public static void ContainerRelease(std.g* x)
+    public static void ContainerRelease(std.vector_Box* x)
     {
         Box* ptr = x->first;
 
@@ -1574,31 +1574,31 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static Box* ContainerUfill(std.g* x, Box* _Ptr, uint _Count, Box* _Val)
+    public static Box* ContainerUfill(std.vector_Box* x, Box* _Ptr, uint _Count, Box* _Val)
     {
         Box* result;
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.w*)x, default(std._Nonscalar_ptr_iterator_tag));
+        UninitializedFill(_Ptr, _Count, _Val, (std.allocator_Box*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
-    public static std.ag* ContainerValInit(std.ag* x, std.w* _Al)
+    public static std._Vector_val_Box* ContainerValInit(std._Vector_val_Box* x, std.allocator_Box* _Al)
     {
         return x;
     }
 
-    public static std.w* AllocatorInit(std.w* x)
+    public static std.allocator_Box* AllocatorInit(std.allocator_Box* x)
     {
         return x;
     }
 
-    public static std.w* AllocatorInit(std.w* x, std.w* __unnamed000)
+    public static std.allocator_Box* AllocatorInit(std.allocator_Box* x, std.allocator_Box* __unnamed000)
     {
         return x;
     }
 
-    public static uint ContainerCapacity(std.m* x)
+    public static uint ContainerCapacity(std.vector_triangle* x)
     {
         triangle* ptr = x->first;
         uint result;
@@ -1610,19 +1610,19 @@ internal unsafe partial class Module
         return result;
     }
 
-    public static std.m.iterator* ContainerBegin(std.m* x, std.m.iterator* y)
+    public static std.vector_triangle.iterator* ContainerBegin(std.vector_triangle* x, std.vector_triangle.iterator* y)
     {
         y->ptr = x->first;
         return y;
     }
 
-    public static std.m.iterator* ContainerEnd(std.m* x, std.m.iterator* y)
+    public static std.vector_triangle.iterator* ContainerEnd(std.vector_triangle* x, std.vector_triangle.iterator* y)
     {
         y->ptr = x->last;
         return y;
     }
 
-    public static bool ContainerBuy(std.m* x, uint _Capacity)
+    public static bool ContainerBuy(std.vector_triangle* x, uint _Capacity)
     {
         x->first = null;
         x->last = null;
@@ -1649,7 +1649,7 @@ internal unsafe partial class Module
         return true;
     }
 
-    public static void ContainerRelease(std.m* x)
+    public static void ContainerRelease(std.vector_triangle* x)
     {
         triangle* ptr = x->first;
 
@@ -1662,66 +1662,66 @@ internal unsafe partial class Module
         x->end = null;
     }
 
-    public static triangle* ContainerUfill(std.m* x, triangle* _Ptr, uint _Count, triangle* _Val)
+    public static triangle* ContainerUfill(std.vector_triangle* x, triangle* _Ptr, uint _Count, triangle* _Val)
     {
         triangle* result;
 
         result = _Ptr + _Count;
-        UninitializedFill(_Ptr, _Count, _Val, (std.z*)x, default(std._Nonscalar_ptr_iterator_tag));
+        UninitializedFill(_Ptr, _Count, _Val, (std.allocator_triangle*)x, default(std._Nonscalar_ptr_iterator_tag));
         return result;
     }
 
-    public static std.ah* ContainerValInit(std.ah* x, std.z* _Al)
+    public static std._Vector_val_triangle* ContainerValInit(std._Vector_val_triangle* x, std.allocator_triangle* _Al)
     {
         return x;
     }
 
-    public static std.z* AllocatorInit(std.z* x)
+    public static std.allocator_triangle* AllocatorInit(std.allocator_triangle* x)
     {
         return x;
     }
 
-    public static Point* Deref(std.q.iterator* x)
+    public static Point* Deref(std.vector_Point.iterator* x)
     {
         return x->ptr;
     }
 
-    public static pinball* Deref(std.n.iterator* x)
+    public static pinball* Deref(std.vector_pinball.iterator* x)
     {
         return x->ptr;
     }
 
-    public static PolygonVertex* Deref(std.t.iterator* x)
+    public static PolygonVertex* Deref(std.vector_PolygonVertex.iterator* x)
     {
         return x->ptr;
     }
 
-    public static Lines* Deref(std.l.iterator* x)
+    public static Lines* Deref(std.vector_Lines.iterator* x)
     {
         return x->ptr;
     }
 
-    public static Circle* Deref(std.h.iterator* x)
+    public static Circle* Deref(std.vector_Circle.iterator* x)
     {
         return x->ptr;
     }
 
-    public static Box* Deref(std.g.iterator* x)
+    public static Box* Deref(std.vector_Box.iterator* x)
     {
         return x->ptr;
     }
 
-    public static triangle* Deref(std.m.iterator* x)
+    public static triangle* Deref(std.vector_triangle.iterator* x)
     {
         return x->ptr;
     }
 
-    public static uint StringSize(std.b* x)
+    public static uint StringSize(std.basic_string* x)
     {
         return x->size;
     }
 
-    public static sbyte* StringConstPtr(std.b* x)
+    public static sbyte* StringConstPtr(std.basic_string* x)
     {
         if (x->res >= 16)
             return x->bx.ptr;
@@ -1732,26 +1732,26 @@ internal unsafe partial class Module
     /// <summary>
     /// The size argument is not used, because delete frees the whole block.
     /// </summary>
-    public static void Deallocate(std.o* x, sbyte* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_char* x, sbyte* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    public static uint MaxSize(std.q* x)
+    public static uint MaxSize(std.vector_Point* x)
     {
         return 357913941u;
     }
 
-    public static void DestroyRange(std.q* x, Point* _First, Point* _Last)
+    public static void DestroyRange(std.vector_Point* x, Point* _First, Point* _Last)
     {
     }
 
-    public static std.p* AllocatorInit(std.p* x, std.p* __unnamed000)
+    public static std.allocator_Point* AllocatorInit(std.allocator_Point* x, std.allocator_Point* __unnamed000)
     {
         return x;
     }
 
-    public static void Deallocate(std.p* x, Point* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_Point* x, Point* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
@@ -1759,155 +1759,155 @@ internal unsafe partial class Module
     /// <summary>
     /// _Count * 12 can wrap around in uint when _Count exceeds MaxSize (357913941).
     /// </summary>
-    public static Point* Allocate(std.p* x, uint _Count)
+    public static Point* Allocate(std.allocator_Point* x, uint _Count)
     {
         return (Point*)@new(_Count * 12);
     }
 
-    public static uint MaxSize(std.n* x)
+    public static uint MaxSize(std.vector_pinball* x)
     {
         return 119304647u;
     }
 
-    public static void DestroyRange(std.n* x, pinball* _First, pinball* _Last)
+    public static void DestroyRange(std.vector_pinball* x, pinball* _First, pinball* _Last)
     {
     }
 
-    public static std.r* AllocatorInit(std.r* x, std.r* __unnamed000)
+    public static std.allocator_pinball* AllocatorInit(std.allocator_pinball* x, std.allocator_pinball* __unnamed000)
     {
         return x;
     }
 
-    public static void Deallocate(std.r* x, pinball* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_pinball* x, pinball* _Ptr, uint __unnamed001)
     {
 
         delete(_Ptr);
     }
 
-    public static pinball* Allocate(std.r* x, uint _Count)
+    public static pinball* Allocate(std.allocator_pinball* x, uint _Count)
     {
 
         return (pinball*)@new(_Count * 36);
     }
 
-    public static uint MaxSize(std.t* x)
+    public static uint MaxSize(std.vector_PolygonVertex* x)
     {
         return 268435455u;
     }
 
-    public static void DestroyRange(std.t* x, PolygonVertex* _First, PolygonVertex* _Last)
+    public static void DestroyRange(std.vector_PolygonVertex* x, PolygonVertex* _First, PolygonVertex* _Last)
     {
     }
 
-    public static std.s* AllocatorInit(std.s* x, std.s* __unnamed000)
+    public static std.allocator_PolygonVertex* AllocatorInit(std.allocator_PolygonVertex* x, std.allocator_PolygonVertex* __unnamed000)
     {
 
         return x;
     }
 
-    public static void Deallocate(std.s* x, PolygonVertex* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_PolygonVertex* x, PolygonVertex* _Ptr, uint __unnamed001)
     {
 
         delete(_Ptr);
     }
 
-    public static PolygonVertex* Allocate(std.s* x, uint _Count)
+    public static PolygonVertex* Allocate(std.allocator_PolygonVertex* x, uint _Count)
     {
 
         return (PolygonVertex*)@new(_Count * 16);
     }
 
-    public static uint MaxSize(std.l* x)
+    public static uint MaxSize(std.vector_Lines* x)
     {
         return 178956970u;
     }
 
-    public static void DestroyRange(std.l* x, Lines* _First, Lines* _Last)
+    public static void DestroyRange(std.vector_Lines* x, Lines* _First, Lines* _Last)
     {
     }
 
-    public static void Deallocate(std.u* x, Lines* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_Lines* x, Lines* _Ptr, uint __unnamed001)
     {
 
         delete(_Ptr);
     }
 
-    public static Lines* Allocate(std.u* x, uint _Count)
+    public static Lines* Allocate(std.allocator_Lines* x, uint _Count)
     {
 
         return (Lines*)@new(_Count * 24);
     }
 
-    public static uint MaxSize(std.h* x)
+    public static uint MaxSize(std.vector_Circle* x)
     {
         return 178956970u;
     }
 
-    public static void DestroyRange(std.h* x, Circle* _First, Circle* _Last)
+    public static void DestroyRange(std.vector_Circle* x, Circle* _First, Circle* _Last)
     {
     }
 
-    public static void Deallocate(std.v* x, Circle* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_Circle* x, Circle* _Ptr, uint __unnamed001)
     {
 
         delete(_Ptr);
     }
 
-    public static Circle* Allocate(std.v* x, uint _Count)
+    public static Circle* Allocate(std.allocator_Circle* x, uint _Count)
     {
 
         return (Circle*)@new(_Count * 24);
     }
 
-    public static uint MaxSize(std.g* x)
+    public static uint MaxSize(std.vector_Box* x)
     {
         return 153391689u;
     }
 
-    public static void DestroyRange(std.g* x, Box* _First, Box* _Last)
+    public static void DestroyRange(std.vector_Box* x, Box* _First, Box* _Last)
     {
     }
 
-    public static void Deallocate(std.w* x, Box* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_Box* x, Box* _Ptr, uint __unnamed001)
     {
 
         delete(_Ptr);
     }
 
-    public static Box* Allocate(std.w* x, uint _Count)
+    public static Box* Allocate(std.allocator_Box* x, uint _Count)
     {
 
         return (Box*)@new(_Count * 28);
     }
 
-    public static uint MaxSize(std.m* x)
+    public static uint MaxSize(std.vector_triangle* x)
     {
         return 82595524u;
     }
 
-    public static void DestroyRange(std.m* x, triangle* _First, triangle* _Last)
+    public static void DestroyRange(std.vector_triangle* x, triangle* _First, triangle* _Last)
     {
     }
 
-    public static std.z* AllocatorInit(std.z* x, std.z* __unnamed000)
+    public static std.allocator_triangle* AllocatorInit(std.allocator_triangle* x, std.allocator_triangle* __unnamed000)
     {
 
         return x;
     }
 
-    public static void Deallocate(std.z* x, triangle* _Ptr, uint __unnamed001)
+    public static void Deallocate(std.allocator_triangle* x, triangle* _Ptr, uint __unnamed001)
     {
 
         delete(_Ptr);
     }
 
-    public static triangle* Allocate(std.z* x, uint _Count)
+    public static triangle* Allocate(std.allocator_triangle* x, uint _Count)
     {
 
         return (triangle*)@new(_Count * 52);
     }
 
-    public static std.q.iterator* IteratorInit(std.q.iterator* x, Point* _Ptr)
+    public static std.vector_Point.iterator* IteratorInit(std.vector_Point.iterator* x, Point* _Ptr)
     {
 
         x->ptr = _Ptr;
@@ -1917,155 +1917,155 @@ internal unsafe partial class Module
     /// <summary>
     /// _Off counts elements, so the pointer moves by _Off * the size of one element.
     /// </summary>
-    public static std.q.iterator* IteratorAdvance(std.q.iterator* x, int _Off)
+    public static std.vector_Point.iterator* IteratorAdvance(std.vector_Point.iterator* x, int _Off)
     {
 
         x->ptr += _Off;
         return x;
     }
 
-    public static Point* Deref(std.q.const_iterator* x)
+    public static Point* Deref(std.vector_Point.const_iterator* x)
     {
 
         return x->ptr;
     }
 
-    public static std.n.iterator* IteratorInit(std.n.iterator* x, pinball* _Ptr)
+    public static std.vector_pinball.iterator* IteratorInit(std.vector_pinball.iterator* x, pinball* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static std.n.iterator* IteratorAdvance(std.n.iterator* x, int _Off)
+    public static std.vector_pinball.iterator* IteratorAdvance(std.vector_pinball.iterator* x, int _Off)
     {
 
         x->ptr += _Off;
         return x;
     }
 
-    public static pinball* Deref(std.n.const_iterator* x)
+    public static pinball* Deref(std.vector_pinball.const_iterator* x)
     {
 
         return x->ptr;
     }
 
-    public static std.t.iterator* IteratorInit(std.t.iterator* x, PolygonVertex* _Ptr)
+    public static std.vector_PolygonVertex.iterator* IteratorInit(std.vector_PolygonVertex.iterator* x, PolygonVertex* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static std.t.iterator* IteratorAdvance(std.t.iterator* x, int _Off)
+    public static std.vector_PolygonVertex.iterator* IteratorAdvance(std.vector_PolygonVertex.iterator* x, int _Off)
     {
 
         x->ptr += _Off;
         return x;
     }
 
-    public static PolygonVertex* Deref(std.t.const_iterator* x)
+    public static PolygonVertex* Deref(std.vector_PolygonVertex.const_iterator* x)
     {
 
         return x->ptr;
     }
 
-    public static std.l.const_iterator* IteratorInit(std.l.const_iterator* x, Lines* _Ptr)
+    public static std.vector_Lines.const_iterator* IteratorInit(std.vector_Lines.const_iterator* x, Lines* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static Lines* Deref(std.l.const_iterator* x)
+    public static Lines* Deref(std.vector_Lines.const_iterator* x)
     {
 
         return x->ptr;
     }
 
-    public static std.l.iterator* IteratorInit(std.l.iterator* x, Lines* _Ptr)
+    public static std.vector_Lines.iterator* IteratorInit(std.vector_Lines.iterator* x, Lines* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static std.l.iterator* IteratorAdvance(std.l.iterator* x, int _Off)
+    public static std.vector_Lines.iterator* IteratorAdvance(std.vector_Lines.iterator* x, int _Off)
     {
 
         x->ptr += _Off;
         return x;
     }
 
-    public static std.h.const_iterator* IteratorInit(std.h.const_iterator* x, Circle* _Ptr)
+    public static std.vector_Circle.const_iterator* IteratorInit(std.vector_Circle.const_iterator* x, Circle* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static Circle* Deref(std.h.const_iterator* x)
+    public static Circle* Deref(std.vector_Circle.const_iterator* x)
     {
 
         return x->ptr;
     }
 
-    public static std.h.iterator* IteratorInit(std.h.iterator* x, Circle* _Ptr)
+    public static std.vector_Circle.iterator* IteratorInit(std.vector_Circle.iterator* x, Circle* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static std.h.iterator* IteratorAdvance(std.h.iterator* x, int _Off)
+    public static std.vector_Circle.iterator* IteratorAdvance(std.vector_Circle.iterator* x, int _Off)
     {
 
         x->ptr += _Off;
         return x;
     }
 
-    public static std.g.const_iterator* IteratorInit(std.g.const_iterator* x, Box* _Ptr)
+    public static std.vector_Box.const_iterator* IteratorInit(std.vector_Box.const_iterator* x, Box* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static Box* Deref(std.g.const_iterator* x)
+    public static Box* Deref(std.vector_Box.const_iterator* x)
     {
 
         return x->ptr;
     }
 
-    public static std.g.iterator* IteratorInit(std.g.iterator* x, Box* _Ptr)
+    public static std.vector_Box.iterator* IteratorInit(std.vector_Box.iterator* x, Box* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static std.g.iterator* IteratorAdvance(std.g.iterator* x, int _Off)
+    public static std.vector_Box.iterator* IteratorAdvance(std.vector_Box.iterator* x, int _Off)
     {
 
         x->ptr += _Off;
         return x;
     }
 
-    public static std.m.iterator* IteratorInit(std.m.iterator* x, triangle* _Ptr)
+    public static std.vector_triangle.iterator* IteratorInit(std.vector_triangle.iterator* x, triangle* _Ptr)
     {
 
         x->ptr = _Ptr;
         return x;
     }
 
-    public static std.m.iterator* IteratorAdvance(std.m.iterator* x, int _Off)
+    public static std.vector_triangle.iterator* IteratorAdvance(std.vector_triangle.iterator* x, int _Off)
     {
 
         x->ptr += _Off;
         return x;
     }
 
-    public static triangle* Deref(std.m.const_iterator* x)
+    public static triangle* Deref(std.vector_triangle.const_iterator* x)
     {
 
         return x->ptr;
@@ -2074,7 +2074,7 @@ internal unsafe partial class Module
     /// <summary>
     /// The length comes from strlen, so _Ptr must be non-null and terminated by 0.
     /// </summary>
-    public static std.b* StringInit(std.b* x, sbyte* _Ptr)
+    public static std.basic_string* StringInit(std.basic_string* x, sbyte* _Ptr)
     {
         x->res = 15;
         x->size = 0;
@@ -2084,43 +2084,43 @@ internal unsafe partial class Module
         return x;
     }
 
-    public static uint MaxSize(std.b* x)
+    public static uint MaxSize(std.basic_string* x)
     {
         // This is one below uint.MaxValue (4294967295), so size + 1 still fits in a uint.
         return 4294967294u;
     }
 
-    public static uint MaxSize(std.p* x)
+    public static uint MaxSize(std.allocator_Point* x)
     {
         return 357913941u;
     }
 
-    public static uint MaxSize(std.r* x)
+    public static uint MaxSize(std.allocator_pinball* x)
     {
         return 119304647u;
     }
 
-    public static uint MaxSize(std.s* x)
+    public static uint MaxSize(std.allocator_PolygonVertex* x)
     {
         return 268435455u;
     }
 
-    public static uint MaxSize(std.u* x)
+    public static uint MaxSize(std.allocator_Lines* x)
     {
         return 178956970u;
     }
 
-    public static uint MaxSize(std.v* x)
+    public static uint MaxSize(std.allocator_Circle* x)
     {
         return 178956970u;
     }
 
-    public static uint MaxSize(std.w* x)
+    public static uint MaxSize(std.allocator_Box* x)
     {
         return 153391689u;
     }
 
-    public static uint MaxSize(std.z* x)
+    public static uint MaxSize(std.allocator_triangle* x)
     {
         return 82595524u;
     }
@@ -2129,61 +2129,61 @@ internal unsafe partial class Module
     /// This is the distance in elements between two iterators. It is negative when x comes before
     /// _Right.
     /// </summary>
-    public static int IteratorDistance(std.q.const_iterator* x, std.q.const_iterator* _Right)
+    public static int IteratorDistance(std.vector_Point.const_iterator* x, std.vector_Point.const_iterator* _Right)
     {
         return (int)(x->ptr - _Right->ptr);
     }
 
-    public static std.q.const_iterator* IteratorInit(std.q.const_iterator* x, Point* _Ptr)
+    public static std.vector_Point.const_iterator* IteratorInit(std.vector_Point.const_iterator* x, Point* _Ptr)
     {
         x->ptr = _Ptr;
         return x;
     }
 
-    public static int IteratorDistance(std.n.const_iterator* x, std.n.const_iterator* _Right)
+    public static int IteratorDistance(std.vector_pinball.const_iterator* x, std.vector_pinball.const_iterator* _Right)
     {
         return (int)(x->ptr - _Right->ptr);
     }
 
-    public static std.n.const_iterator* IteratorInit(std.n.const_iterator* x, pinball* _Ptr)
+    public static std.vector_pinball.const_iterator* IteratorInit(std.vector_pinball.const_iterator* x, pinball* _Ptr)
     {
         x->ptr = _Ptr;
         return x;
     }
 
-    public static int IteratorDistance(std.t.const_iterator* x, std.t.const_iterator* _Right)
+    public static int IteratorDistance(std.vector_PolygonVertex.const_iterator* x, std.vector_PolygonVertex.const_iterator* _Right)
     {
         return (int)(x->ptr - _Right->ptr);
     }
 
-    public static std.t.const_iterator* IteratorInit(std.t.const_iterator* x, PolygonVertex* _Ptr)
+    public static std.vector_PolygonVertex.const_iterator* IteratorInit(std.vector_PolygonVertex.const_iterator* x, PolygonVertex* _Ptr)
     {
         x->ptr = _Ptr;
         return x;
     }
 
-    public static int IteratorDistance(std.l.const_iterator* x, std.l.const_iterator* _Right)
+    public static int IteratorDistance(std.vector_Lines.const_iterator* x, std.vector_Lines.const_iterator* _Right)
     {
         return (int)(x->ptr - _Right->ptr);
     }
 
-    public static int IteratorDistance(std.h.const_iterator* x, std.h.const_iterator* _Right)
+    public static int IteratorDistance(std.vector_Circle.const_iterator* x, std.vector_Circle.const_iterator* _Right)
     {
         return (int)(x->ptr - _Right->ptr);
     }
 
-    public static int IteratorDistance(std.g.const_iterator* x, std.g.const_iterator* _Right)
+    public static int IteratorDistance(std.vector_Box.const_iterator* x, std.vector_Box.const_iterator* _Right)
     {
         return (int)(x->ptr - _Right->ptr);
     }
 
-    public static std.m.const_iterator* IteratorInit(std.m.const_iterator* x, triangle* _Ptr)
+    public static std.vector_triangle.const_iterator* IteratorInit(std.vector_triangle.const_iterator* x, triangle* _Ptr)
     {
         x->ptr = _Ptr;
         return x;
     }
 
-    public static int IteratorDistance(std.m.const_iterator* x, std.m.const_iterator* _Right)
+    public static int IteratorDistance(std.vector_triangle.const_iterator* x, std.vector_triangle.const_iterator* _Right)
     {
         return (int)(x->ptr - _Right->ptr);
     }
@@ -2192,14 +2192,14 @@ internal unsafe partial class Module
     /// The length comes from strlen, so _Ptr must be terminated by 0. The result is whatever
     /// StringAssign returns.
     /// </summary>
-    public static std.b* StringAssign(std.b* x, sbyte* _Ptr)
+    public static std.basic_string* StringAssign(std.basic_string* x, sbyte* _Ptr)
     {
         uint length = Module.strlen(_Ptr);
 
         return StringAssign(x, _Ptr, length);
     }
 
-    public static std.o* AllocatorInit(std.o* x)
+    public static std.allocator_char* AllocatorInit(std.allocator_char* x)
     {
         return x;
     }
@@ -2207,17 +2207,17 @@ internal unsafe partial class Module
     /// <summary>
     /// _Count is in bytes, since each element is one byte.
     /// </summary>
-    public static sbyte* Allocate(std.o* x, uint _Count)
+    public static sbyte* Allocate(std.allocator_char* x, uint _Count)
     {
         return (sbyte*)@new(_Count);
     }
 
-    public static uint MaxSize(std.o* x)
+    public static uint MaxSize(std.allocator_char* x)
     {
         return uint.MaxValue;
     }
 
-    public static bool StringInside(std.b* x, sbyte* _Ptr)
+    public static bool StringInside(std.basic_string* x, sbyte* _Ptr)
     {
         sbyte* start;
 
@@ -2232,63 +2232,63 @@ internal unsafe partial class Module
         return false;
     }
 
-    public static Lines* ContainerUcopy(std.l* x, std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Ptr)
+    public static Lines* ContainerUcopy(std.vector_Lines* x, std.vector_Lines.const_iterator _First, std.vector_Lines.const_iterator _Last, Lines* _Ptr)
     {
-        return UninitializedCopy(_First, _Last, _Ptr, (std.u*)x);
+        return UninitializedCopy(_First, _Last, _Ptr, (std.allocator_Lines*)x);
     }
 
-    public static Circle* ContainerUcopy(std.h* x, std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Ptr)
+    public static Circle* ContainerUcopy(std.vector_Circle* x, std.vector_Circle.const_iterator _First, std.vector_Circle.const_iterator _Last, Circle* _Ptr)
     {
-        return UninitializedCopy(_First, _Last, _Ptr, (std.v*)x);
+        return UninitializedCopy(_First, _Last, _Ptr, (std.allocator_Circle*)x);
     }
 
-    public static Box* ContainerUcopy(std.g* x, std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Ptr)
+    public static Box* ContainerUcopy(std.vector_Box* x, std.vector_Box.const_iterator _First, std.vector_Box.const_iterator _Last, Box* _Ptr)
     {
-        return UninitializedCopy(_First, _Last, _Ptr, (std.w*)x);
+        return UninitializedCopy(_First, _Last, _Ptr, (std.allocator_Box*)x);
     }
 
-    public static void UninitializedFill(Point* _First, uint _Count, Point* _Val, std.p* _Al)
+    public static void UninitializedFill(Point* _First, uint _Count, Point* _Val, std.allocator_Point* _Al)
     {
         UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void UninitializedFill(pinball* _First, uint _Count, pinball* _Val, std.r* _Al)
+    public static void UninitializedFill(pinball* _First, uint _Count, pinball* _Val, std.allocator_pinball* _Al)
     {
         UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void UninitializedFill(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.s* _Al)
+    public static void UninitializedFill(PolygonVertex* _First, uint _Count, PolygonVertex* _Val, std.allocator_PolygonVertex* _Al)
     {
         UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void UninitializedFill(Lines* _First, uint _Count, Lines* _Val, std.u* _Al)
+    public static void UninitializedFill(Lines* _First, uint _Count, Lines* _Val, std.allocator_Lines* _Al)
     {
         UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void UninitializedFill(Circle* _First, uint _Count, Circle* _Val, std.v* _Al)
+    public static void UninitializedFill(Circle* _First, uint _Count, Circle* _Val, std.allocator_Circle* _Al)
     {
         UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void UninitializedFill(Box* _First, uint _Count, Box* _Val, std.w* _Al)
+    public static void UninitializedFill(Box* _First, uint _Count, Box* _Val, std.allocator_Box* _Al)
     {
         UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void UninitializedFill(triangle* _First, uint _Count, triangle* _Val, std.z* _Al)
+    public static void UninitializedFill(triangle* _First, uint _Count, triangle* _Val, std.allocator_triangle* _Al)
     {
         UninitializedFill(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void DestroyRange(Point* _First, Point* _Last, std.p* _Al)
+    public static void DestroyRange(Point* _First, Point* _Last, std.allocator_Point* _Al)
     {
     }
 
-    public static Point* ContainerUmove(std.q* x, Point* _First, Point* _Last, Point* _Ptr)
+    public static Point* ContainerUmove(std.vector_Point* x, Point* _First, Point* _Last, Point* _Ptr)
     {
-        return UninitializedMove(_First, _Last, _Ptr, (std.p*)x, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedMove(_First, _Last, _Ptr, (std.allocator_Point*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Point* MoveRange(Point* _First, Point* _Last, Point* _Dest)
@@ -2301,13 +2301,13 @@ internal unsafe partial class Module
         return (Point*)@new(_Count * 12);
     }
 
-    public static void DestroyRange(pinball* _First, pinball* _Last, std.r* _Al)
+    public static void DestroyRange(pinball* _First, pinball* _Last, std.allocator_pinball* _Al)
     {
     }
 
-    public static pinball* ContainerUmove(std.n* x, pinball* _First, pinball* _Last, pinball* _Ptr)
+    public static pinball* ContainerUmove(std.vector_pinball* x, pinball* _First, pinball* _Last, pinball* _Ptr)
     {
-        return UninitializedMove(_First, _Last, _Ptr, (std.r*)x, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedMove(_First, _Last, _Ptr, (std.allocator_pinball*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static pinball* MoveRange(pinball* _First, pinball* _Last, pinball* _Dest)
@@ -2320,13 +2320,13 @@ internal unsafe partial class Module
         return (pinball*)@new(_Count * 36);
     }
 
-    public static void DestroyRange(PolygonVertex* _First, PolygonVertex* _Last, std.s* _Al)
+    public static void DestroyRange(PolygonVertex* _First, PolygonVertex* _Last, std.allocator_PolygonVertex* _Al)
     {
     }
 
-    public static PolygonVertex* ContainerUmove(std.t* x, PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Ptr)
+    public static PolygonVertex* ContainerUmove(std.vector_PolygonVertex* x, PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Ptr)
     {
-        return UninitializedMove(_First, _Last, _Ptr, (std.s*)x, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedMove(_First, _Last, _Ptr, (std.allocator_PolygonVertex*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static PolygonVertex* MoveRange(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest)
@@ -2339,13 +2339,13 @@ internal unsafe partial class Module
         return (PolygonVertex*)@new(_Count * 16);
     }
 
-    public static void DestroyRange(Lines* _First, Lines* _Last, std.u* _Al)
+    public static void DestroyRange(Lines* _First, Lines* _Last, std.allocator_Lines* _Al)
     {
     }
 
-    public static Lines* ContainerUmove(std.l* x, Lines* _First, Lines* _Last, Lines* _Ptr)
+    public static Lines* ContainerUmove(std.vector_Lines* x, Lines* _First, Lines* _Last, Lines* _Ptr)
     {
-        return UninitializedMove(_First, _Last, _Ptr, (std.u*)x, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedMove(_First, _Last, _Ptr, (std.allocator_Lines*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Lines* MoveRange(Lines* _First, Lines* _Last, Lines* _Dest)
@@ -2358,13 +2358,13 @@ internal unsafe partial class Module
         return (Lines*)@new(_Count * 24);
     }
 
-    public static void DestroyRange(Circle* _First, Circle* _Last, std.v* _Al)
+    public static void DestroyRange(Circle* _First, Circle* _Last, std.allocator_Circle* _Al)
     {
     }
 
-    public static Circle* ContainerUmove(std.h* x, Circle* _First, Circle* _Last, Circle* _Ptr)
+    public static Circle* ContainerUmove(std.vector_Circle* x, Circle* _First, Circle* _Last, Circle* _Ptr)
     {
-        return UninitializedMove(_First, _Last, _Ptr, (std.v*)x, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedMove(_First, _Last, _Ptr, (std.allocator_Circle*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Circle* MoveRange(Circle* _First, Circle* _Last, Circle* _Dest)
@@ -2377,13 +2377,13 @@ internal unsafe partial class Module
         return (Circle*)@new(_Count * 24);
     }
 
-    public static void DestroyRange(Box* _First, Box* _Last, std.w* _Al)
+    public static void DestroyRange(Box* _First, Box* _Last, std.allocator_Box* _Al)
     {
     }
 
-    public static Box* ContainerUmove(std.g* x, Box* _First, Box* _Last, Box* _Ptr)
+    public static Box* ContainerUmove(std.vector_Box* x, Box* _First, Box* _Last, Box* _Ptr)
     {
-        return UninitializedMove(_First, _Last, _Ptr, (std.w*)x, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedMove(_First, _Last, _Ptr, (std.allocator_Box*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static Box* MoveRange(Box* _First, Box* _Last, Box* _Dest)
@@ -2396,13 +2396,13 @@ internal unsafe partial class Module
         return (Box*)@new(_Count * 28);
     }
 
-    public static void DestroyRange(triangle* _First, triangle* _Last, std.z* _Al)
+    public static void DestroyRange(triangle* _First, triangle* _Last, std.allocator_triangle* _Al)
     {
     }
 
-    public static triangle* ContainerUmove(std.m* x, triangle* _First, triangle* _Last, triangle* _Ptr)
+    public static triangle* ContainerUmove(std.vector_triangle* x, triangle* _First, triangle* _Last, triangle* _Ptr)
     {
-        return UninitializedMove(_First, _Last, _Ptr, (std.z*)x, default(std._Nonscalar_ptr_iterator_tag));
+        return UninitializedMove(_First, _Last, _Ptr, (std.allocator_triangle*)x, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static triangle* MoveRange(triangle* _First, triangle* _Last, triangle* _Dest)
@@ -2420,17 +2420,17 @@ internal unsafe partial class Module
         return (sbyte*)@new(_Count);
     }
 
-    public static Lines* UninitializedCopy(std.l.const_iterator _First, std.l.const_iterator _Last, Lines* _Dest, std.u* _Al)
+    public static Lines* UninitializedCopy(std.vector_Lines.const_iterator _First, std.vector_Lines.const_iterator _Last, Lines* _Dest, std.allocator_Lines* _Al)
     {
         return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static Circle* UninitializedCopy(std.h.const_iterator _First, std.h.const_iterator _Last, Circle* _Dest, std.v* _Al)
+    public static Circle* UninitializedCopy(std.vector_Circle.const_iterator _First, std.vector_Circle.const_iterator _Last, Circle* _Dest, std.allocator_Circle* _Al)
     {
         return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static Box* UninitializedCopy(std.g.const_iterator _First, std.g.const_iterator _Last, Box* _Dest, std.w* _Al)
+    public static Box* UninitializedCopy(std.vector_Box.const_iterator _First, std.vector_Box.const_iterator _Last, Box* _Dest, std.allocator_Box* _Al)
     {
         return UninitializedCopy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
@@ -2470,113 +2470,113 @@ internal unsafe partial class Module
         return default(std._Nonscalar_ptr_iterator_tag);
     }
 
-    public static void DestroyRange(Point* _First, Point* _Last, std.p* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static void DestroyRange(Point* _First, Point* _Last, std.allocator_Point* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
     }
 
-    public static Point* UninitializedMove(Point* _First, Point* _Last, Point* _Dest, std.p* _Al)
-    {
-        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
-    }
-
-    public static void DestroyRange(pinball* _First, pinball* _Last, std.r* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
-    {
-    }
-
-    public static pinball* UninitializedMove(pinball* _First, pinball* _Last, pinball* _Dest, std.r* _Al)
+    public static Point* UninitializedMove(Point* _First, Point* _Last, Point* _Dest, std.allocator_Point* _Al)
     {
         return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void DestroyRange(PolygonVertex* _First, PolygonVertex* _Last, std.s* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static void DestroyRange(pinball* _First, pinball* _Last, std.allocator_pinball* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
-
     }
 
-    public static PolygonVertex* UninitializedMove(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.s* _Al)
-    {
-        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
-    }
-
-    public static void DestroyRange(Lines* _First, Lines* _Last, std.u* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
-    {
-
-    }
-
-    public static Lines* UninitializedMove(Lines* _First, Lines* _Last, Lines* _Dest, std.u* _Al)
+    public static pinball* UninitializedMove(pinball* _First, pinball* _Last, pinball* _Dest, std.allocator_pinball* _Al)
     {
         return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void DestroyRange(Circle* _First, Circle* _Last, std.v* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static void DestroyRange(PolygonVertex* _First, PolygonVertex* _Last, std.allocator_PolygonVertex* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
 
     }
 
-    public static Circle* UninitializedMove(Circle* _First, Circle* _Last, Circle* _Dest, std.v* _Al)
+    public static PolygonVertex* UninitializedMove(PolygonVertex* _First, PolygonVertex* _Last, PolygonVertex* _Dest, std.allocator_PolygonVertex* _Al)
     {
         return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
-    public static void DestroyRange(Box* _First, Box* _Last, std.w* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+
+    public static void DestroyRange(Lines* _First, Lines* _Last, std.allocator_Lines* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+
+    }
+
+    public static Lines* UninitializedMove(Lines* _First, Lines* _Last, Lines* _Dest, std.allocator_Lines* _Al)
+    {
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+    }
+
+    public static void DestroyRange(Circle* _First, Circle* _Last, std.allocator_Circle* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+
+    }
+
+    public static Circle* UninitializedMove(Circle* _First, Circle* _Last, Circle* _Dest, std.allocator_Circle* _Al)
+    {
+        return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
+    }
+    public static void DestroyRange(Box* _First, Box* _Last, std.allocator_Box* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
 
     }
         
-    public static Box* UninitializedMove(Box* _First, Box* _Last, Box* _Dest, std.w* _Al)
+    public static Box* UninitializedMove(Box* _First, Box* _Last, Box* _Dest, std.allocator_Box* _Al)
     {
         return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    public static void DestroyRange(triangle* _First, triangle* _Last, std.z* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    public static void DestroyRange(triangle* _First, triangle* _Last, std.allocator_triangle* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
 
     }
         
-    public static triangle* UninitializedMove(triangle* _First, triangle* _Last, triangle* _Dest, std.z* _Al)
+    public static triangle* UninitializedMove(triangle* _First, triangle* _Last, triangle* _Dest, std.allocator_triangle* _Al)
     {
         return UninitializedMove(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
     
-    public static void DestroyElement(std.p* x, Point* _Ptr)
+    public static void DestroyElement(std.allocator_Point* x, Point* _Ptr)
     {
 
     }
     
-    public static void DestroyElement(std.r* x, pinball* _Ptr)
+    public static void DestroyElement(std.allocator_pinball* x, pinball* _Ptr)
     {
 
     }
     
-    public static void DestroyElement(std.s* x, PolygonVertex* _Ptr)
+    public static void DestroyElement(std.allocator_PolygonVertex* x, PolygonVertex* _Ptr)
     {
 
     }
     
-    public static void DestroyElement(std.u* x, Lines* _Ptr)
+    public static void DestroyElement(std.allocator_Lines* x, Lines* _Ptr)
     {
     }
     
-    public static void DestroyElement(std.v* x, Circle* _Ptr)
+    public static void DestroyElement(std.allocator_Circle* x, Circle* _Ptr)
     {
 
     }
     
-    public static void DestroyElement(std.w* x, Box* _Ptr)
+    public static void DestroyElement(std.allocator_Box* x, Box* _Ptr)
     {
     }
-    public static void DestroyElement(std.z* x, triangle* _Ptr)
+    public static void DestroyElement(std.allocator_triangle* x, triangle* _Ptr)
     {
 
     }
-    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.l.const_iterator* __unnamed000, Lines** __unnamed001)
+    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.vector_Lines.const_iterator* __unnamed000, Lines** __unnamed001)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
-    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.h.const_iterator* __unnamed000, Circle** __unnamed001)
+    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.vector_Circle.const_iterator* __unnamed000, Circle** __unnamed001)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
-    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.g.const_iterator* __unnamed000, Box** __unnamed001)
+    public static std._Nonscalar_ptr_iterator_tag PtrCategory(std.vector_Box.const_iterator* __unnamed000, Box** __unnamed001)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
@@ -2604,42 +2604,42 @@ internal unsafe partial class Module
     /// <summary>
     /// The iterator steps forward by one element.
     /// </summary>
-    public static std.l.const_iterator* IteratorIncrement(std.l.const_iterator* x)
+    public static std.vector_Lines.const_iterator* IteratorIncrement(std.vector_Lines.const_iterator* x)
     {
         x->ptr++;
         return x;
     }
-    public static bool IteratorNotEqual(std.l.const_iterator* x, std.l.const_iterator* _Right)
+    public static bool IteratorNotEqual(std.vector_Lines.const_iterator* x, std.vector_Lines.const_iterator* _Right)
     {
         return x->ptr != _Right->ptr;
     }
-    public static std.h.const_iterator* IteratorIncrement(std.h.const_iterator* x)
+    public static std.vector_Circle.const_iterator* IteratorIncrement(std.vector_Circle.const_iterator* x)
     {
         x->ptr++;
         return x;
     }
-    public static bool IteratorNotEqual(std.h.const_iterator* x, std.h.const_iterator* _Right)
+    public static bool IteratorNotEqual(std.vector_Circle.const_iterator* x, std.vector_Circle.const_iterator* _Right)
     {
         return x->ptr != _Right->ptr;
     }
-    public static std.g.const_iterator* IteratorIncrement(std.g.const_iterator* x)
+    public static std.vector_Box.const_iterator* IteratorIncrement(std.vector_Box.const_iterator* x)
     {
         x->ptr++;
         return x;
     }
-    public static bool IteratorNotEqual(std.g.const_iterator* x, std.g.const_iterator* _Right)
+    public static bool IteratorNotEqual(std.vector_Box.const_iterator* x, std.vector_Box.const_iterator* _Right)
     {
         return x->ptr != _Right->ptr;
     }
-    public static bool IteratorEqual(std.l.const_iterator* x, std.l.const_iterator* _Right)
+    public static bool IteratorEqual(std.vector_Lines.const_iterator* x, std.vector_Lines.const_iterator* _Right)
     {
         return x->ptr == _Right->ptr;
     }
-    public static bool IteratorEqual(std.h.const_iterator* x, std.h.const_iterator* _Right)
+    public static bool IteratorEqual(std.vector_Circle.const_iterator* x, std.vector_Circle.const_iterator* _Right)
     {
         return x->ptr == _Right->ptr;
     }
-    public static bool IteratorEqual(std.g.const_iterator* x, std.g.const_iterator* _Right)
+    public static bool IteratorEqual(std.vector_Box.const_iterator* x, std.vector_Box.const_iterator* _Right)
     {
         return x->ptr == _Right->ptr;
     }

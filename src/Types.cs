@@ -210,7 +210,7 @@ namespace std
     /// basic_string&lt;char&gt;: up to 15 characters live in buf (res 15), longer text in a heap
     /// block at ptr (res 16 or more).
     /// </summary>
-    public unsafe struct b
+    public unsafe struct basic_string
     {
         [StructLayout(LayoutKind.Explicit)]
         public struct _Bxty
@@ -230,7 +230,7 @@ namespace std
     [StructLayout(LayoutKind.Explicit)]
     public struct logic_error
     {
-        [FieldOffset(12)] public b str;
+        [FieldOffset(12)] public basic_string str;
     }
 
     public struct _String_base { }
@@ -238,25 +238,25 @@ namespace std
 
     // The allocators and the containers' value holders hold no state.
     public struct a { }
-    public struct o { }
-    public struct p { }
-    public struct r { }
-    public struct s { }
-    public struct u { }
-    public struct v { }
-    public struct w { }
-    public struct z { }
-    public struct aa { }
-    public struct ab { }
-    public struct ac { }
-    public struct ad { }
-    public struct ae { }
-    public struct af { }
-    public struct ag { }
-    public struct ah { }
+    public struct allocator_char { }
+    public struct allocator_Point { }
+    public struct allocator_pinball { }
+    public struct allocator_PolygonVertex { }
+    public struct allocator_Lines { }
+    public struct allocator_Circle { }
+    public struct allocator_Box { }
+    public struct allocator_triangle { }
+    public struct _String_val { }
+    public struct _Vector_val_Point { }
+    public struct _Vector_val_pinball { }
+    public struct _Vector_val_PolygonVertex { }
+    public struct _Vector_val_Lines { }
+    public struct _Vector_val_Circle { }
+    public struct _Vector_val_Box { }
+    public struct _Vector_val_triangle { }
 
     // vector<T>: [first, last) holds the elements, [first, end) the capacity.
-    public unsafe struct q
+    public unsafe struct vector_Point
     {
         public Point* first;
         public Point* last;
@@ -265,7 +265,7 @@ namespace std
         public struct const_iterator { public Point* ptr; }
     }
 
-    public unsafe struct n
+    public unsafe struct vector_pinball
     {
         public pinball* first;
         public pinball* last;
@@ -274,7 +274,7 @@ namespace std
         public struct const_iterator { public pinball* ptr; }
     }
 
-    public unsafe struct t
+    public unsafe struct vector_PolygonVertex
     {
         public PolygonVertex* first;
         public PolygonVertex* last;
@@ -283,7 +283,7 @@ namespace std
         public struct const_iterator { public PolygonVertex* ptr; }
     }
 
-    public unsafe struct l
+    public unsafe struct vector_Lines
     {
         public Lines* first;
         public Lines* last;
@@ -292,7 +292,7 @@ namespace std
         public struct const_iterator { public Lines* ptr; }
     }
 
-    public unsafe struct h
+    public unsafe struct vector_Circle
     {
         public Circle* first;
         public Circle* last;
@@ -301,7 +301,7 @@ namespace std
         public struct const_iterator { public Circle* ptr; }
     }
 
-    public unsafe struct g
+    public unsafe struct vector_Box
     {
         public Box* first;
         public Box* last;
@@ -310,7 +310,7 @@ namespace std
         public struct const_iterator { public Box* ptr; }
     }
 
-    public unsafe struct m
+    public unsafe struct vector_triangle
     {
         public triangle* first;
         public triangle* last;

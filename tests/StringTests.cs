@@ -3,7 +3,7 @@ using Xunit;
 
 public unsafe class StringTests
 {
-    static string Text(std.b* x)
+    static string Text(std.basic_string* x)
     {
         return Marshal.PtrToStringUTF8((nint)Module.StringPtr(x), (int)Module.StringSize(x));
     }
@@ -11,14 +11,14 @@ public unsafe class StringTests
     [Fact]
     public void ShortTextStaysInTheBuffer()
     {
-        std.b s;
+        std.basic_string s;
         fixed (byte* text = "fifteen chars.."u8)
             Module.StringInit(&s, (sbyte*)text);
         Assert.Equal("fifteen chars..", Text(&s));
         Assert.Equal(15u, s.res);
         Assert.True(Module.StringPtr(&s) == s.bx.buf && s.bx.buf[15] == 0);
 
-        std.b copy;
+        std.basic_string copy;
         Module.StringInit(&copy, &s);
         Assert.Equal("fifteen chars..", Text(&copy));
         Assert.True(Module.StringPtr(&copy) != Module.StringPtr(&s));
@@ -27,7 +27,7 @@ public unsafe class StringTests
     [Fact]
     public void LongTextMovesToTheHeap()
     {
-        std.b s;
+        std.basic_string s;
         fixed (byte* text = "short"u8)
             Module.StringInit(&s, (sbyte*)text);
         fixed (byte* text = "more than fifteen characters"u8)
@@ -36,7 +36,7 @@ public unsafe class StringTests
         Assert.True(s.res >= 16 && Module.StringPtr(&s) == s.bx.ptr);
         Assert.Equal(0, Module.StringPtr(&s)[28]);
 
-        std.b copy;
+        std.basic_string copy;
         Module.StringInit(&copy, &s);
         Assert.Equal("more than fifteen characters", Text(&copy));
         Assert.True(Module.StringPtr(&copy) != Module.StringPtr(&s));
@@ -48,7 +48,7 @@ public unsafe class StringTests
     [Fact]
     public void AssignsFromInsideItsOwnText()
     {
-        std.b s;
+        std.basic_string s;
         fixed (byte* text = "more than fifteen characters"u8)
             Module.StringInit(&s, (sbyte*)text);
         sbyte* inside = Module.StringPtr(&s) + 10;
